@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
 using Microsoft.Win32;
+using Welbelix;
 
 namespace TalteLio
 {
