@@ -549,7 +549,7 @@ namespace TalteLio
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
-                                    tmpPath = tmpPath.Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                    tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString()).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     Directory.CreateDirectory(tmpPath);
                                     if (!fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                     {

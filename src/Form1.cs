@@ -314,7 +314,7 @@ catch { }
 if (htmlfil != "" && File.Exists(htmlfil))
 wbMain.Url = new Uri(htmlfil);
 }
-else if (msg.MessageClass.ToLower().Contains("appointmentitem"))
+else if (msg.MessageClass.ToLower().Contains("appointment"))
 {
 var vcf = "";
 var contact = new MapiCalendar();
@@ -376,7 +376,7 @@ catch { }
 if (htmlfil != "" && File.Exists(htmlfil))
 wbMain.Url = new Uri(htmlfil);
 }
-else if (msg.MessageClass.ToLower().Contains("taskitem"))
+else if (msg.MessageClass.ToLower().Contains("task"))
 {
 var vcf = "";
 var contact = new MapiTask();

@@ -352,7 +352,7 @@ namespace TalteLio
                         if (this.fileType == StringTable.yubJ00A3L9(834))
                         {
                             string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            mailMessageList = mailMessageList.Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                            mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
                             DirectoryInfo directory = Directory.CreateDirectory(mailMessageList);
                             string mboxName = directory.Name.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
                             string mboxPath = mailMessageList + @"\" + mboxName + StringTable.yubJ00A3L9(846);

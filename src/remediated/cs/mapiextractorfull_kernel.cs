@@ -645,6 +645,7 @@ namespace TalteLio
                     else
                     {
                         folderTree.Enabled = false;
+                        messageList = selectedFolder.MessageList;
                         emailListView.AddObjects(selectedFolder.MessageHeaderList);
                         folderTree.Enabled = true;
                     }

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TalteLio.Tests
+{
+    /// <summary>Drives the program's own forms: their private members, the UI loop and the message boxes they show.</summary>
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object owner, string name) => (T)owner.GetType().GetField(name, All).GetValue(owner);
+
+        public static void Set(object owner, string name, object value) => owner.GetType().GetField(name, All).SetValue(owner, value);
+
+        public static object Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, All).Invoke(owner, args);
+
+        /// <summary>Runs the UI loop until the condition holds, so that the background workers' Invoke calls are served.</summary>
+        public static void PumpUntil(Func<bool> done, int milliseconds = 20000)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.True(done(), "the UI did not reach the expected state in time");
+        }
+
+        /// <summary>Answers every message box shown until the returned list is disposed of; the list holds their texts.</summary>
+        public static Answers Answer(DialogResult result) => new Answers(result);
+
+        public sealed class Answers : List<string>, IDisposable
+        {
+            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+            public Answers(DialogResult result)
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        Add((string)box.GetType().GetField("msgbox_text", All).GetValue(box));
+                        box.DialogResult = result;
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() => timer.Dispose();
+        }
+
+        /// <summary>Runs the program's call that shows a dialog of type T, and does the work in it once it is shown, then closes it.</summary>
+        public static void InDialog<T>(Action open, Action<T> work) where T : Form
+        {
+            bool done = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null || done) return;
+                    done = true;
+                    try { work(dialog); }
+                    finally { dialog.Close(); }
+                };
+                timer.Start();
+                open();
+            }
+            Assert.True(done, "the dialog did not open");
+        }
+
+        /// <summary>Writes a stand-in store (the XML format that README.md describes) and returns its path.</summary>
+        public static string Store(params XElement[] folders)
+        {
+            string path = Path.Combine(NewFolder(), "source.pst");
+            new XDocument(new XElement("store", new XAttribute("name", "source"), folders)).Save(path);
+            return path;
+        }
+
+        public static XElement Folder(string name, string containerClass, params object[] content) =>
+            new XElement("folder", new XAttribute("name", name), new XAttribute("class", containerClass), content);
+
+        public static XElement Mail(string subject, params object[] content) =>
+            new XElement("message", new XAttribute("class", "IPM.Note"), new XAttribute("subject", subject), new XAttribute("from", "Ann Lee"),
+                new XAttribute("fromEmail", "ann@example.com"), new XAttribute("date", new DateTime(2024, 5, 1, 9, 30, 0)), new XElement("text", "Body of " + subject), content);
+
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "taltelio-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>Starts the program's main window and opens the store in it, as Open does once a file is chosen.</summary>
+        public static Form1 Open(string storePath)
+        {
+            var form = new Form1();
+            form.Show();
+            Set(form, "pstFilePath", storePath);
+            Set(form, "destinationStoreName", "exported");
+            Call(form, "FHy1eBAAi3", null, null);
+            return form;
+        }
+
+        public static TreeNode Node(Form1 form, string path) =>
+            Get<TreeView>(form, "folderTree").Nodes.Find(path, true).FirstOrDefault() ?? FindByText(Get<TreeView>(form, "folderTree").Nodes, path);
+
+        static TreeNode FindByText(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Text == text) return node;
+                TreeNode found = FindByText(node.Nodes, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Selects a folder in the main tree and waits until its items are listed.</summary>
+        public static Welbelix.FastObjectListView Select(Form1 form, string folderName, int expectedItems)
+        {
+            var list = Get<Welbelix.FastObjectListView>(form, "emailListView");
+            Get<TreeView>(form, "folderTree").SelectedNode = Node(form, folderName);
+            PumpUntil(() => list.Items.Count == expectedItems && Get<TreeView>(form, "folderTree").Enabled);
+            return list;
+        }
+    }
+}
