@@ -11,16 +11,6 @@ namespace TalteLio.Tests
 {
     public class BrowseTests
     {
-        static string SampleStore() => Store(
-            Folder("Inbox", "IPF.Note",
-                Mail("Hello", new XElement("to", new XAttribute("name", "Bob"), new XAttribute("email", "bob@example.com")),
-                    new XElement("cc", new XAttribute("name", "Cy"), new XAttribute("email", "cy@example.com")),
-                    new XElement("attachment", new XAttribute("name", "notes.txt"), Convert.ToBase64String(new byte[] { 65, 66 }))),
-                Mail("Second"),
-                Folder("Projects", "IPF.Note", Mail("Plan"))),
-            Folder("Contacts", "IPF.Contact"),
-            Folder("Calendar", "IPF.Appointment"));
-
         [Fact]
         public void OpeningAStoreFillsTheFolderTree()
         {
@@ -29,9 +19,9 @@ namespace TalteLio.Tests
             {
                 TreeNode root = Get<TreeView>(form, "folderTree").Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(store, root.Text);
-                Assert.Equal(new[] { "Inbox", "Contacts", "Calendar" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Inbox", "Contacts" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal("Projects", root.Nodes[0].Nodes[0].Text);
-                Assert.Equal(4, Get<List<clsFolderList>>(form, "folderList").Count);
+                Assert.Equal(3, Get<List<clsFolderList>>(form, "folderList").Count);
             }
         }
 

@@ -12,15 +12,6 @@ namespace TalteLio.Tests
 {
     public class ExportOstTests
     {
-        static string SampleStore() => Store(
-            Folder("Inbox", "IPF.Note",
-                Mail("Hello", new XElement("to", new XAttribute("name", "Bob"), new XAttribute("email", "bob@example.com")),
-                    new XElement("cc", new XAttribute("name", "Cy"), new XAttribute("email", "cy@example.com")),
-                    new XElement("attachment", new XAttribute("name", "notes.txt"), Convert.ToBase64String(Encoding.ASCII.GetBytes("attached")))),
-                Mail("Second"),
-                Folder("Projects", "IPF.Note", Mail("Plan"))),
-            Folder("Contacts", "IPF.Contact", new XElement("message", new XAttribute("class", "IPM.Contact"), new XAttribute("subject", "Ann Lee"))));
-
         /// <summary>Opens Export OST from the main window with every folder checked, picks the option and converts.</summary>
         static string Export(string optionRadio, string destination = null)
         {

@@ -26,13 +26,9 @@ namespace TalteLio.Tests
         [Fact]
         public void SelectingAMailShowsItsHeadersAttachmentsAndBody()
         {
-            string store = Store(Folder("Inbox", "IPF.Note",
-                Mail("Hello", new XElement("to", new XAttribute("name", "Bob"), new XAttribute("email", "bob@example.com")),
-                    new XElement("cc", new XAttribute("name", "Cy"), new XAttribute("email", "cy@example.com")),
-                    new XElement("attachment", new XAttribute("name", "notes.txt"), Convert.ToBase64String(new byte[] { 65, 66 })))));
-            using (var form = Open(store))
+            using (var form = Open(SampleStore()))
             {
-                Select(form, "Inbox", 1);
+                Select(form, "Inbox", 2);
                 SelectItem(form, 0);
                 Assert.Equal("Ann Lee <ann@example.com>", Get<TextBox>(form, "fromTextBox").Text);
                 Assert.Equal("Hello", Get<TextBox>(form, "subjectTextBox").Text);

@@ -87,6 +87,16 @@ namespace TalteLio.Tests
             return path;
         }
 
+        /// <summary>Inbox with two mails (the first to Bob, cc Cy, with an attachment) and a subfolder, and Contacts with one contact.</summary>
+        public static string SampleStore() => Store(
+            Folder("Inbox", "IPF.Note",
+                Mail("Hello", new XElement("to", new XAttribute("name", "Bob"), new XAttribute("email", "bob@example.com")),
+                    new XElement("cc", new XAttribute("name", "Cy"), new XAttribute("email", "cy@example.com")),
+                    new XElement("attachment", new XAttribute("name", "notes.txt"), Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("attached")))),
+                Mail("Second"),
+                Folder("Projects", "IPF.Note", Mail("Plan"))),
+            Folder("Contacts", "IPF.Contact", new XElement("message", new XAttribute("class", "IPM.Contact"), new XAttribute("subject", "Ann Lee"))));
+
         public static XElement Folder(string name, string containerClass, params object[] content) =>
             new XElement("folder", new XAttribute("name", name), new XAttribute("class", containerClass), content);
 
