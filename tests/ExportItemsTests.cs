@@ -45,7 +45,7 @@ namespace TalteLio.Tests
             {
                 Select(form, "Inbox", 2);
                 string folder = Export(form, "rdOST");
-                using (var exported = Open(Path.Combine(Path.GetDirectoryName(folder), "exported.pst")))
+                using (var exported = Open(Path.Combine(Path.GetDirectoryName(folder), "source.pst")))
                 {
                     TreeNode inbox = Get<TreeView>(exported, "folderTree").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("Inbox") && n.Text != "Inbox");
                     var list = Select(exported, inbox.Text, 2);

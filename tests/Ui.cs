@@ -18,9 +18,18 @@ namespace TalteLio.Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-        public static T Get<T>(object owner, string name) => (T)owner.GetType().GetField(name, All).GetValue(owner);
+        public static T Get<T>(object owner, string name) => (T)Field(owner, name).GetValue(owner);
 
-        public static void Set(object owner, string name, object value) => owner.GetType().GetField(name, All).SetValue(owner, value);
+        public static void Set(object owner, string name, object value) => Field(owner, name).SetValue(owner, value);
+
+        static FieldInfo Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, All);
+                if (field != null) return field;
+            }
+        }
 
         public static object Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, All).Invoke(owner, args);
 
@@ -49,7 +58,7 @@ namespace TalteLio.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                     {
-                        Add((string)box.GetType().GetField("msgbox_text", All).GetValue(box));
+                        Add(Get<string>(box, "msgbox_text"));
                         box.DialogResult = result;
                     }
                 };
@@ -82,7 +91,7 @@ namespace TalteLio.Tests
         /// <summary>Writes a stand-in store (the XML format that README.md describes) and returns its path.</summary>
         public static string Store(params XElement[] folders)
         {
-            string path = Path.Combine(NewFolder(), "source.pst");
+            string path = Path.Combine(NewFolder(), "source.ost");
             new XDocument(new XElement("store", new XAttribute("name", "source"), folders)).Save(path);
             return path;
         }
@@ -111,14 +120,26 @@ namespace TalteLio.Tests
             return path;
         }
 
-        /// <summary>Starts the program's main window and opens the store in it, as Open does once a file is chosen.</summary>
+        /// <summary>Starts the program's main window and opens the store through Open, answering its file dialog.</summary>
         public static Form1 Open(string storePath)
         {
             var form = new Form1();
             form.Show();
-            Set(form, "pstFilePath", storePath);
-            Set(form, "destinationStoreName", "exported");
-            Call(form, "FHy1eBAAi3", null, null);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    object fileDialog = Get<object>(dialog, "owner");
+                    Get<ComboBox>(fileDialog, "fileNameComboBox").Text = storePath;
+                    Get<Button>(fileDialog, "openSaveButton").PerformClick();
+                };
+                timer.Start();
+                Call(form, "OnBrowseClick", null, null);
+            }
+            PumpUntil(() => !Get<Label>(form, "statusLabel").Visible);
             return form;
         }
 
