@@ -52,13 +52,13 @@ namespace TalteLio
         /// </summary>
         private void FHy1eBAAi3(object sender, DoWorkEventArgs e)
         {
+            folderList = new List<clsFolderList>();
             try
             {
                 using (pstStorage = PersonalStorage.FromFile(pstFilePath))
                 {
                     var rootAdder = new FolderNodeAdder { nodeScope = new FolderNodeScope { Owner = this }, imageIndex = 0 };
                     folderTree.Invoke((MethodInvoker)rootAdder.AddFolderNode);
-                    folderList = new List<clsFolderList>();
                     AddFolderNodes(pstStorage, pstStorage.RootFolder, rootAdder.nodeScope.Node);
                 }
             }
