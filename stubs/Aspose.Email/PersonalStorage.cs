@@ -90,11 +90,6 @@ namespace Aspose.Email.Outlook.Pst
             }
         }
 
-        internal string NewFolderId()
-        {
-            return Guid.NewGuid().ToString("N");
-        }
-
         public void Dispose()
         {
             if (changed)
@@ -161,7 +156,7 @@ namespace Aspose.Email.Outlook.Pst
 
         public FolderInfo AddSubFolder(string name, string containerClass)
         {
-            var folder = new XElement("folder", new XAttribute("name", name), new XAttribute("class", containerClass ?? ""), new XAttribute("id", storage.NewFolderId()));
+            var folder = new XElement("folder", new XAttribute("name", name), new XAttribute("class", containerClass ?? ""), new XAttribute("id", Guid.NewGuid().ToString("N")));
             element.Add(folder);
             storage.changed = true;
             return new FolderInfo(storage, folder);
