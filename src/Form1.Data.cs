@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Management;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
+using Activation;
 using Microsoft.Win32;
 
 namespace TalteLio
@@ -99,7 +99,8 @@ namespace TalteLio
 
         /// <summary>
         /// The activation check: true only when this machine holds an activation code and that code is the
-        /// one issued for this machine's processor id. Without one the program runs as the trial.
+        /// one that the maker's activation service issued for this machine's processor id. Without one the
+        /// program runs as the trial.
         /// </summary>
         private bool software_activation()
         {
@@ -114,11 +115,10 @@ namespace TalteLio
                     }
                 }
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\" + ProductName))
-                using (var sha = SHA256.Create())
                 {
                     string code = key?.GetValue("ActivationCode") as string;
                     return machineId != "" && !string.IsNullOrEmpty(code)
-                        && code == Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(machineId + ProductName)));
+                        && ActivationService.IsActivation(ProductName, machineId, code);
                 }
             }
             catch
