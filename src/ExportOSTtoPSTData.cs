@@ -25,6 +25,7 @@ namespace TalteLio
         private FolderInfo OutPutFolderinfo;
         private string SelectedFolderPath = "";
         private int StopProcessQeury = 0;
+        private int FailedMessages = 0;
         string OutSubject;
         private StreamWriter objStreamWriter;
         private bool mseDown = false;
@@ -223,6 +224,7 @@ namespace TalteLio
         public void LoadData(Object sender, DoWorkEventArgs doWorkEventArgs)
         {
             OutSubject = "";
+            FailedMessages = 0;
             if (File.Exists(SourceOSTPath))
             {
                 try
@@ -249,7 +251,7 @@ namespace TalteLio
 
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     AddFolder(fldinfo.RetrieveFullPath().ToString(), fldinfo.ContainerClass);
@@ -278,6 +280,10 @@ namespace TalteLio
                                             counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
+                                                if (StopProcessQeury == 1)
+                                                {
+                                                    break;
+                                                }
                                                 if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                 {
                                                     if (i > 30)
@@ -312,7 +318,7 @@ namespace TalteLio
                                                 }
                                                 catch
                                                 {
-
+                                                    FailedMessages++;
                                                 }
                                             }
                                         }
@@ -328,7 +334,7 @@ namespace TalteLio
                         {
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
@@ -357,6 +363,10 @@ namespace TalteLio
                                             counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
+                                                if (StopProcessQeury == 1)
+                                                {
+                                                    break;
+                                                }
                                                 if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                 {
                                                     if (i > 30)
@@ -367,7 +377,7 @@ namespace TalteLio
                                                 try
                                                 {
                                                     MapiMessage msg = ps.ExtractMessage(item);
-                                                    var namefilename = msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                                    var namefilename = GetFreeFileName(tmpPath, msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote")), MapitoMSGResource.ResourceManager.GetString("msg"));
                                                     msg.Save(tmpPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + namefilename + MapitoMSGResource.ResourceManager.GetString("msg"));
                                                     i++;
                                                     if (LBLManageTxt.InvokeRequired)
@@ -385,7 +395,7 @@ namespace TalteLio
                                                 }
                                                 catch
                                                 {
-
+                                                    FailedMessages++;
                                                 }
                                             }
                                         }
@@ -401,7 +411,7 @@ namespace TalteLio
                         {
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
@@ -430,6 +440,10 @@ namespace TalteLio
                                             counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
+                                                if (StopProcessQeury == 1)
+                                                {
+                                                    break;
+                                                }
                                                 if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                 {
                                                     if (i > 30)
@@ -443,7 +457,7 @@ namespace TalteLio
                                                     i++;
                                                     if (!msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                                     {
-                                                        var namefilename = msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                                        var namefilename = GetFreeFileName(tmpPath, msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote")), MapitoMSGResource.ResourceManager.GetString("eml"));
                                                         msg.Save(tmpPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + namefilename + MapitoMSGResource.ResourceManager.GetString("eml"), Aspose.Email.Mail.SaveOptions.DefaultEml);
                                                         var temppath = Path.GetTempPath();
                                                         var type = "";
@@ -474,7 +488,7 @@ namespace TalteLio
                                                             {
                                                                 try
                                                                 {
-                                                                    var atttachpath = Path.GetTempPath() + att.FileName;
+                                                                    var atttachpath = Path.Combine(Path.GetTempPath(), Path.GetFileName(att.FileName));
                                                                     ByteArrayToFile(atttachpath, att.BinaryData);
                                                                     attachs = attachs + atttachpath + MapitoMSGResource.ResourceManager.GetString("Semicolon");
                                                                 }
@@ -529,7 +543,7 @@ namespace TalteLio
                                                 }
                                                 catch
                                                 {
-
+                                                    FailedMessages++;
                                                 }
                                             }
                                         }
@@ -545,7 +559,7 @@ namespace TalteLio
                         {
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
@@ -582,6 +596,10 @@ namespace TalteLio
                                                 counter = itemCollections.Count;
                                                 foreach (var item in itemCollections)
                                                 {
+                                                    if (StopProcessQeury == 1)
+                                                    {
+                                                        break;
+                                                    }
                                                     if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                     {
                                                         if (i > 30)
@@ -595,7 +613,7 @@ namespace TalteLio
                                                         i++;
                                                         if (!msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                                         {
-                                                            var namefilename = msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                                            var namefilename = GetFreeFileName(tmpPath, msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote")), MapitoMSGResource.ResourceManager.GetString("eml"));
                                                             var pathfile = tmpPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + namefilename + MapitoMSGResource.ResourceManager.GetString("eml");
                                                             msg.Save(pathfile, Aspose.Email.Mail.SaveOptions.DefaultEml);
                                                             try
@@ -639,7 +657,7 @@ namespace TalteLio
                                                     }
                                                     catch
                                                     {
-
+                                                        FailedMessages++;
                                                     }
                                                 }
                                             }
@@ -658,7 +676,7 @@ namespace TalteLio
                         {
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
@@ -687,6 +705,10 @@ namespace TalteLio
                                             counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
+                                                if (StopProcessQeury == 1)
+                                                {
+                                                    break;
+                                                }
                                                 if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                 {
                                                     if (i > 30)
@@ -700,7 +722,7 @@ namespace TalteLio
                                                     i++;
                                                     if (!msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                                     {
-                                                        var namefilename = msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                                        var namefilename = GetFreeFileName(tmpPath, msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote")), MapitoMSGResource.ResourceManager.GetString("vbriefExt"));
                                                         var temppath = Path.GetTempPath();
                                                         var type = "";
                                                         var body = "";
@@ -730,7 +752,7 @@ namespace TalteLio
                                                             {
                                                                 try
                                                                 {
-                                                                    var atttachpath = Path.GetTempPath() + att.FileName;
+                                                                    var atttachpath = Path.Combine(Path.GetTempPath(), Path.GetFileName(att.FileName));
                                                                     ByteArrayToFile(atttachpath, att.BinaryData);
                                                                     attachs = attachs + atttachpath + MapitoMSGResource.ResourceManager.GetString("Semicolon");
                                                                 }
@@ -785,7 +807,7 @@ namespace TalteLio
                                                 }
                                                 catch
                                                 {
-
+                                                    FailedMessages++;
                                                 }
                                             }
                                         }
@@ -801,7 +823,7 @@ namespace TalteLio
                         {
                             foreach (clsFolderList fl in FolderList)
                             {
-                                if (ConfirmFolderSelect(fl.FullPath))
+                                if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
                                     var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
@@ -830,6 +852,10 @@ namespace TalteLio
                                             counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
+                                                if (StopProcessQeury == 1)
+                                                {
+                                                    break;
+                                                }
                                                 if (SoftwareAs != MapitoMSGResource.ResourceManager.GetString("fullVersion"))
                                                 {
                                                     if (i > 30)
@@ -843,7 +869,7 @@ namespace TalteLio
                                                     i++;
                                                     if (!msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !msg.MessageClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                                     {
-                                                        var namefilename = msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                                        var namefilename = GetFreeFileName(tmpPath, msg.Subject.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("DoubleSlash"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("apsrtophy"), MapitoMSGResource.ResourceManager.GetString("quote")).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote")), MapitoMSGResource.ResourceManager.GetString("dotical"));
                                                         msg.Save(tmpPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + namefilename + MapitoMSGResource.ResourceManager.GetString("dotical"), Aspose.Email.Mail.SaveOptions.DefaultHtml);
                                                     }
                                                     if (LBLManageTxt.InvokeRequired)
@@ -862,7 +888,7 @@ namespace TalteLio
                                                 }
                                                 catch
                                                 {
-
+                                                    FailedMessages++;
                                                 }
                                             }
                                         }
@@ -876,6 +902,12 @@ namespace TalteLio
                         }
                     }
 
+                    if (StopProcessQeury == 1)
+                    {
+                        ReleaseStore();
+                        return;
+                    }
+                    var convDone = FailedMessages == 0 ? MapitoMSGResource.ResourceManager.GetString("ConvSucc") : string.Format(MapitoMSGResource.ResourceManager.GetString("ConvFailed"), FailedMessages);
                     if (BTConvert.InvokeRequired)
                     {
                         BTConvert.Invoke(new MethodInvoker(delegate {
@@ -883,8 +915,8 @@ namespace TalteLio
                             treeView1.Enabled = true;
                             PBFolderCVT.Value = 0;
                             LBLProgressTxt.Text = "";
-                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("ConvSucc");
-                            MessageBox.Show(MapitoMSGResource.ResourceManager.GetString("ConvSucc"), ProductInfo.pd_title);
+                            LBLManageTxt.Text = convDone;
+                            MessageBox.Show(convDone, ProductInfo.pd_title);
                         }));
                     }
                     else
@@ -893,14 +925,19 @@ namespace TalteLio
                         treeView1.Enabled = true;
                         PBFolderCVT.Value = 0;
                         LBLProgressTxt.Text = "";
-                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("ConvSucc");
-                        MessageBox.Show(MapitoMSGResource.ResourceManager.GetString("ConvSucc"), ProductInfo.pd_title);
+                        LBLManageTxt.Text = convDone;
+                        MessageBox.Show(convDone, ProductInfo.pd_title);
                     }
                     ReleaseStore();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    BTConvert.Invoke(new MethodInvoker(delegate
+                    {
+                        BTConvert.Enabled = true;
+                        treeView1.Enabled = true;
+                        MessageBox.Show(ex.Message, ProductInfo.pd_title);
+                    }));
                 }
             }
         }
@@ -908,6 +945,24 @@ namespace TalteLio
         {
             e = e.Replace(MapitoMSGResource.ResourceManager.GetString("DoubleQuote"), "");
             return e.Replace(MapitoMSGResource.ResourceManager.GetString("quote"), string.Empty);
+        }
+
+        /// <summary>
+        /// The file name for a message in a folder: characters that no file name may hold become spaces, and a name
+        /// that a file in the folder already has gets " (2)", " (3)" and so on, so that no message overwrites another.
+        /// </summary>
+        internal static string GetFreeFileName(string folder, string name, string extension)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, ' ');
+            }
+            var freeName = name;
+            for (int n = 2; File.Exists(folder + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + freeName + extension); n++)
+            {
+                freeName = name + " (" + n + ")";
+            }
+            return freeName;
         }
 
         public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
@@ -1415,12 +1470,12 @@ namespace TalteLio
                         me1.ContentDisposition = ContentDisposition_enum.Inline;
                         me1.DataText = body;
                     }
-                    else if (BodyType == MapitoMSGResource.ResourceManager.GetString("html"))
+                    else if (BodyType == MapitoMSGResource.ResourceManager.GetString("html") || BodyType == MapitoMSGResource.ResourceManager.GetString("rtf"))
                     {
                         me1.ContentType = MediaType_enum.Text_html;
                         me1.ContentTransferEncoding = ContentTransferEncoding_enum.QuotedPrintable;
                         me1.ContentDisposition = ContentDisposition_enum.Inline;
-                        me1.DataText = body;
+                        me1.DataText = BodyType == MapitoMSGResource.ResourceManager.GetString("rtf") ? new MarkupConverter.MarkupConverter1().ConvertRtfToHtml(body) : body;
                     }
                 }
                 catch
@@ -1598,6 +1653,7 @@ namespace TalteLio
 
         private void ExportOSTtoPSTData_FormClosing(object sender, FormClosingEventArgs e)
         {
+            StopProcessQeury = 1;
             try
             {
                 if (LoadDataThread.ThreadState.ToString() == ThreadState.Running.ToString() && LoadDataThread != null)

@@ -65,7 +65,7 @@ foreach (MapiAttachment attachment in msg.Attachments)
 {
 try
 {
-var tempFile = Path.GetTempPath() + attachment.FileName;
+var tempFile = Path.Combine(Path.GetTempPath(), Path.GetFileName(attachment.FileName));
 
 WriteBytesToFile(tempFile, attachment.BinaryData);
 attachmentListView.Items.Add(attachment.FileName, fileIcons.AddFileIcon(tempFile));

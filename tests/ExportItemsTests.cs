@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -20,10 +21,11 @@ namespace TalteLio.Tests
             Folder("Sent Items", "IPF.Note", Mail("Sent one")));
 
         /// <summary>Opens Export items from the main window on the listed items, chooses the format and the items, and converts.</summary>
-        static string Export(Form1 form, string formatRadio, string itemsRadio = null)
+        static string Export(Form1 form, string formatRadio, string itemsRadio = null, string destination = null, List<string> shown = null)
         {
-            string destination = NewFolder();
-            using (Answer(DialogResult.OK))
+            destination = destination ?? NewFolder();
+            bool convertAgain = false;
+            using (var answers = Answer(DialogResult.OK))
             {
                 InDialog<RightExportItems>(() => Call(form, "OnExportItemsClick", null, null), dialog =>
                 {
@@ -31,8 +33,11 @@ namespace TalteLio.Tests
                     Get<RadioButton>(dialog, formatRadio).Checked = true;
                     if (itemsRadio != null) Get<RadioButton>(dialog, itemsRadio).Checked = true;
                     dialog.LoadData(null, null);
+                    convertAgain = Get<Button>(dialog, "btnConvert").Enabled;
                 });
+                shown?.AddRange(answers);
             }
+            Assert.True(convertAgain);
             return Path.Combine(destination, "Inbox");
         }
 
@@ -96,6 +101,49 @@ namespace TalteLio.Tests
                         Assert.Contains("<pre>Body of Hello</pre>", page);
                         break;
                 }
+            }
+        }
+
+        [Theory]
+        [InlineData("rdRDAA", ".rtf")]
+        [InlineData("rdEML", ".eml")]
+        [InlineData("rdEMLX", ".emlx")]
+        [InlineData("rdHTML", ".html")]
+        public void ItemsWithTheSameSubjectEachGetAFile(string radio, string extension)
+        {
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note", Mail("Same"), Mail("Same")))))
+            {
+                Select(form, "Inbox", 2);
+                Assert.Equal(new[] { "Same (2)" + extension, "Same" + extension }, Directory.GetFiles(Export(form, radio)).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+            }
+        }
+
+        [Fact]
+        public void AnRtfBodyIsWrittenToTheEmlAsHtml()
+        {
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note",
+                new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}"))))))
+            {
+                Select(form, "Inbox", 1);
+                Assert.Matches("<(strong|b)>bold</(strong|b)>", Parse(Path.Combine(Export(form, "rdEML"), "Rich.eml")).HtmlBody);
+            }
+        }
+
+        [Fact]
+        public void AFailedExportOrItemIsShownAndTheDialogCanConvertAgain()
+        {
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note", Mail("Hello"), Mail(new string('x', 300))))))
+            {
+                Select(form, "Inbox", 2);
+                var shown = new List<string>();
+                string folder = Export(form, "rdRDAA", shown: shown);
+                Assert.Equal(new[] { "Hello.rtf" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+                string blocked = Path.Combine(NewFolder(), "file");
+                File.WriteAllText(blocked, "");
+                Export(form, "rdRDAA", destination: blocked, shown: shown);
+                Assert.Equal("Migration Complete\t1 item(s) could not be converted", shown[0]);
+                Assert.DoesNotContain("Migration Complete", shown[1]);
+                Assert.Equal(2, shown.Count);
             }
         }
 

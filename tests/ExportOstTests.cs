@@ -13,10 +13,10 @@ namespace TalteLio.Tests
     public class ExportOstTests
     {
         /// <summary>Opens Export OST from the main window with every folder checked, picks the option and converts.</summary>
-        static string Export(string optionRadio, string destination = null)
+        static string Export(string optionRadio, string store = null, string done = "Conversion completed successfully.")
         {
-            destination = destination ?? NewFolder();
-            using (var form = Open(SampleStore()))
+            string destination = NewFolder();
+            using (var form = Open(store ?? SampleStore()))
             using (var answers = Answer(DialogResult.OK))
             {
                 InDialog<ExportOSTtoPSTData>(() => Call(form, "OnExportOstClick", null, null), dialog =>
@@ -25,7 +25,7 @@ namespace TalteLio.Tests
                     Get<RadioButton>(dialog, optionRadio).Checked = true;
                     dialog.LoadData(null, null);
                 });
-                Assert.Equal(new[] { "Conversion completed successfully." }, answers);
+                Assert.Equal(new[] { done }, answers);
             }
             return destination;
         }
@@ -71,6 +71,43 @@ namespace TalteLio.Tests
             Assert.Equal("notes.txt", ((MimePart)mail.Attachments.Single()).FileName);
         }
 
+        [Theory]
+        [InlineData("setImportanceLow", ".msg")]
+        [InlineData("setImportanceMedium", ".eml")]
+        [InlineData("setPriorityMedium", ".vbrief")]
+        [InlineData("setPriorityHigh", ".html")]
+        public void MailsWithTheSameSubjectEachGetAFile(string radio, string extension)
+        {
+            string destination = Export(radio, Store(Folder("Inbox", "IPF.Note", Mail("Same"), Mail("Same"))));
+            Assert.Equal(new[] { Sub("Inbox", "Same (2)" + extension), Sub("Inbox", "Same" + extension) }, Files(destination));
+        }
+
+        [Theory]
+        [InlineData("setImportanceMedium", ".eml")]
+        [InlineData("setPriorityMedium", ".vbrief")]
+        public void AnAttachmentNamedWithAPathIsReadFromTheTempFolder(string radio, string extension)
+        {
+            string name = "taltelio-" + Guid.NewGuid().ToString("N") + ".txt";
+            string destination = Export(radio, Store(Folder("Inbox", "IPF.Note", Mail("Hello", new XElement("attachment", new XAttribute("name", "../" + name), "YQ==")))));
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "..", name)));
+            Assert.Equal(name, ((MimePart)MimeMessage.Load(Path.Combine(destination, "Inbox", "Hello" + extension)).Attachments.Single()).FileName);
+        }
+
+        [Fact]
+        public void AnRtfBodyIsWrittenToTheEmlAsHtml()
+        {
+            string destination = Export("setImportanceMedium", Store(Folder("Inbox", "IPF.Note",
+                new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}")))));
+            Assert.Matches("<(strong|b)>bold</(strong|b)>", MimeMessage.Load(Path.Combine(destination, "Inbox", "Rich.eml")).HtmlBody);
+        }
+
+        [Fact]
+        public void AMessageThatCannotBeReadIsReportedNotConverted()
+        {
+            Export("setImportanceHigh", Store(Folder("Inbox", "IPF.Note", Mail("Hello"), Mail("Damaged", new XElement("attachment", new XAttribute("name", "a.txt"), "not Base64")))),
+                "Conversion completed, but 1 item(s) could not be converted.");
+        }
+
         [Fact]
         public void MhtmlOptionWritesOneFileAFolderWithItsMails()
         {
@@ -88,6 +125,27 @@ namespace TalteLio.Tests
             string destination = Export("setPriorityHigh");
             Assert.Equal(new[] { Sub("Inbox", "Hello.html"), Sub("Inbox", "Projects", "Plan.html"), Sub("Inbox", "Second.html") }, Files(destination));
             Assert.Contains("<pre>Body of Hello</pre>", File.ReadAllText(Path.Combine(destination, "Inbox", "Hello.html")));
+        }
+
+        [Fact]
+        public void AFailedConversionIsShownAndTheDialogCanConvertAgain()
+        {
+            string blocked = Path.Combine(NewFolder(), "file");
+            File.WriteAllText(blocked, "");
+            bool convertAgain = false;
+            using (var form = Open(SampleStore()))
+            using (var answers = Answer(DialogResult.OK))
+            {
+                InDialog<ExportOSTtoPSTData>(() => Call(form, "OnExportOstClick", null, null), dialog =>
+                {
+                    Set(dialog, "PSTPath", blocked);
+                    Get<RadioButton>(dialog, "setImportanceLow").Checked = true;
+                    dialog.LoadData(null, null);
+                    convertAgain = Get<Button>(dialog, "BTConvert").Enabled && Get<TreeView>(dialog, "treeView1").Enabled;
+                });
+                Assert.NotEqual("Conversion completed successfully.", answers.Single());
+            }
+            Assert.True(convertAgain);
         }
 
         [Fact]

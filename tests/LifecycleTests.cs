@@ -32,6 +32,34 @@ namespace TalteLio.Tests
         }
 
         [Fact]
+        public void ClosingAnExportDialogStopsItsConversion()
+        {
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note", Mail("One"), Mail("Two"), Mail("Three")), Folder("Sent Items", "IPF.Note", Mail("Four")))))
+            using (var answers = Answer(DialogResult.OK))
+            {
+                Select(form, "Inbox", 3);
+                string items = NewFolder(), folders = NewFolder();
+                InDialog<RightExportItems>(() => Call(form, "OnExportItemsClick", null, null), dialog =>
+                {
+                    Set(dialog, "folderPath", items);
+                    Get<RadioButton>(dialog, "rdRDAA").Checked = true;
+                    Get<Label>(dialog, "lblStatus").TextChanged += (sender, e) => dialog.Close();
+                    dialog.LoadData(null, null);
+                });
+                InDialog<ExportOSTtoPSTData>(() => Call(form, "OnExportOstClick", null, null), dialog =>
+                {
+                    Set(dialog, "PSTPath", folders);
+                    Get<RadioButton>(dialog, "setImportanceLow").Checked = true;
+                    Get<Label>(dialog, "LBLManageTxt").TextChanged += (sender, e) => dialog.Close();
+                    dialog.LoadData(null, null);
+                });
+                Assert.Empty(answers);
+                Assert.Single(Directory.GetFiles(items, "*", SearchOption.AllDirectories));
+                Assert.Single(Directory.GetFiles(folders, "*", SearchOption.AllDirectories));
+            }
+        }
+
+        [Fact]
         public void AboutBuySupportAndHelpOpenTheProductsLinks()
         {
             using (var form = new Form1())

@@ -41,6 +41,19 @@ namespace TalteLio.Tests
         }
 
         [Fact]
+        public void AnAttachmentNamedWithAPathIsWrittenInsideTheTempFolder()
+        {
+            string name = "taltelio-" + Guid.NewGuid().ToString("N") + ".txt";
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note", Mail("Hello", new XElement("attachment", new XAttribute("name", "../" + name), "YQ=="))))))
+            {
+                Select(form, "Inbox", 1);
+                SelectItem(form, 0);
+                Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), name)));
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "..", name)));
+            }
+        }
+
+        [Fact]
         public void AnRtfBodyReachesThePreviewAsHtml()
         {
             string store = Store(Folder("Inbox", "IPF.Note", new XElement("message", new XAttribute("subject", "Rich"),

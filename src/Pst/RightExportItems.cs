@@ -31,6 +31,7 @@ namespace TalteLio
         string DocumentsPath;
         string KeepTempPSTPath;
         int FaultyExchangeObject;
+        int FailedItems;
         int sampleCounter;
         string lastFileName;
         StreamWriter mboxWriter;
@@ -147,6 +148,7 @@ namespace TalteLio
         /// </summary>
         public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
+            FailedItems = 0;
             if (File.Exists(SourceOSTPath))
             {
                 try
@@ -172,6 +174,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -204,6 +208,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -221,6 +226,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -230,7 +237,7 @@ namespace TalteLio
                                     }
                                     try
                                     {
-                                        String fileName = message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                                        String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".rtf");
                                         message.Save(mailMessageList + @"\" + fileName + ".rtf");
 
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
@@ -239,6 +246,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -256,6 +264,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -275,7 +285,7 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
 
                                             String tp = Path.GetTempPath();
                                             String body_type = "";
@@ -341,6 +351,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -362,6 +373,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -381,7 +394,7 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
                                             String emlPath = mailMessageList + @"\" + fileName + ".eml";
                                             message.Save(emlPath, Aspose.Email.Mail.SaveOptions.DefaultEml);
                                             try
@@ -410,6 +423,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -428,6 +442,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -447,7 +463,7 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(898));
                                             message.Save(mailMessageList + @"\" + fileName + StringTable.yubJ00A3L9(898), Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
                                         }
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
@@ -456,6 +472,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -473,6 +490,8 @@ namespace TalteLio
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
+                                    if (FaultyExchangeObject == 1)
+                                        break;
                                     i++;
                                     var message = tempMessageList[index];
                                     if (SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -492,7 +511,7 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(912));
                                             message.Save(mailMessageList + @"\" + fileName + StringTable.yubJ00A3L9(912), Aspose.Email.Mail.SaveOptions.DefaultHtml);
                                         }
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
@@ -501,6 +520,7 @@ namespace TalteLio
                                     }
                                     catch
                                     {
+                                        FailedItems++;
                                     }
                                 }
                             }
@@ -510,12 +530,19 @@ namespace TalteLio
                         }
                     }
 
-                    if (btnConvert.InvokeRequired) { btnConvert.Invoke(new MethodInvoker(delegate () { btnConvert.Enabled = true; progressBar1.Value = 0; linkLabel2.Text = ""; lblStatus.Text = "Migration Complete\tDouble click the converted file in the result list to open"; MessageBox.Show("Migration Complete\tDouble click the converted file in the result list to open", ProductInfo.pd_title); })); }
-                    else { btnConvert.Enabled = true; progressBar1.Value = 0; linkLabel2.Text = ""; lblStatus.Text = "Migration Complete\tDouble click the converted file in the result list to open"; MessageBox.Show("Migration Complete\tDouble click the converted file in the result list to open", ProductInfo.pd_title); }
+                    if (FaultyExchangeObject == 1)
+                    {
+                        ReleaseStore();
+                        return;
+                    }
+                    string migrationDone = FailedItems == 0 ? "Migration Complete\tDouble click the converted file in the result list to open" : "Migration Complete\t" + FailedItems + " item(s) could not be converted";
+                    if (btnConvert.InvokeRequired) { btnConvert.Invoke(new MethodInvoker(delegate () { btnConvert.Enabled = true; progressBar1.Value = 0; linkLabel2.Text = ""; lblStatus.Text = migrationDone; MessageBox.Show(migrationDone, ProductInfo.pd_title); })); }
+                    else { btnConvert.Enabled = true; progressBar1.Value = 0; linkLabel2.Text = ""; lblStatus.Text = migrationDone; MessageBox.Show(migrationDone, ProductInfo.pd_title); }
                     ReleaseStore();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    btnConvert.Invoke(new MethodInvoker(delegate () { btnConvert.Enabled = true; MessageBox.Show(ex.Message, ProductInfo.pd_title); }));
                 }
             }
         }
@@ -605,6 +632,7 @@ namespace TalteLio
 
         private void RightExportItems_FormClosing(object sender, FormClosingEventArgs e)
         {
+            FaultyExchangeObject = 1;
             try
             {
                 if (newThread.ThreadState.ToString() == ThreadState.Running.ToString() && newThread != null)
@@ -1061,12 +1089,12 @@ namespace TalteLio
                         bodyEntity.ContentDisposition = ContentDisposition_enum.Inline;
                         bodyEntity.DataText = body;
                     }
-                    else if (bodyType == StringTable.yubJ00A3L9(756))
+                    else if (bodyType == StringTable.yubJ00A3L9(756) || bodyType == StringTable.yubJ00A3L9(798))
                     {
                         bodyEntity.ContentType = MediaType_enum.Text_html;
                         bodyEntity.ContentTransferEncoding = ContentTransferEncoding_enum.QuotedPrintable;
                         bodyEntity.ContentDisposition = ContentDisposition_enum.Inline;
-                        bodyEntity.DataText = body;
+                        bodyEntity.DataText = bodyType == StringTable.yubJ00A3L9(798) ? new MarkupConverter.MarkupConverter1().ConvertRtfToHtml(body) : body;
                     }
                 }
                 catch
