@@ -121,8 +121,7 @@ namespace TalteLio.Tests
         [Fact]
         public void AnRtfBodyIsWrittenToTheEmlAsHtml()
         {
-            using (var form = Open(Store(Folder("Inbox", "IPF.Note",
-                new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}"))))))
+            using (var form = Open(Store(Folder("Inbox", "IPF.Note", RichMail()))))
             {
                 Select(form, "Inbox", 1);
                 Assert.Matches("<(strong|b)>bold</(strong|b)>", Parse(Path.Combine(Export(form, "rdEML"), "Rich.eml")).HtmlBody);

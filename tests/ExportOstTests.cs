@@ -96,8 +96,7 @@ namespace TalteLio.Tests
         [Fact]
         public void AnRtfBodyIsWrittenToTheEmlAsHtml()
         {
-            string destination = Export("setImportanceMedium", Store(Folder("Inbox", "IPF.Note",
-                new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}")))));
+            string destination = Export("setImportanceMedium", Store(Folder("Inbox", "IPF.Note", RichMail())));
             Assert.Matches("<(strong|b)>bold</(strong|b)>", MimeMessage.Load(Path.Combine(destination, "Inbox", "Rich.eml")).HtmlBody);
         }
 

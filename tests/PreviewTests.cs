@@ -56,8 +56,7 @@ namespace TalteLio.Tests
         [Fact]
         public void AnRtfBodyReachesThePreviewAsHtml()
         {
-            string store = Store(Folder("Inbox", "IPF.Note", new XElement("message", new XAttribute("subject", "Rich"),
-                new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}"))));
+            string store = Store(Folder("Inbox", "IPF.Note", RichMail()));
             using (var form = Open(store))
             {
                 Select(form, "Inbox", 1);

@@ -113,6 +113,10 @@ namespace TalteLio.Tests
             new XElement("message", new XAttribute("class", "IPM.Note"), new XAttribute("subject", subject), new XAttribute("from", "Ann Lee"),
                 new XAttribute("fromEmail", "ann@example.com"), new XAttribute("date", new DateTime(2024, 5, 1, 9, 30, 0)), new XElement("text", "Body of " + subject), content);
 
+        /// <summary>A mail whose body is RTF with one bold word.</summary>
+        public static XElement RichMail() =>
+            new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}"));
+
         public static string NewFolder()
         {
             string path = Path.Combine(Path.GetTempPath(), "taltelio-tests", Guid.NewGuid().ToString("N"));
