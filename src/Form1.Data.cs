@@ -31,15 +31,15 @@ namespace TalteLio
         private PersonalStorage pstStorage;
         private string sIdSbla25l;
         private string dataFolder;
-        private string OlPSEXB8d6;
+        private string tempPath;
         private string encodedLicense = "";
         private Product ProductInfo;
 
         public Form1()
         {
             InitializeComponent();
-            OlPSEXB8d6 = Path.GetTempPath();
-            dataFolder = Directory.CreateDirectory(Path.Combine(OlPSEXB8d6, "TalteLio")).FullName;
+            tempPath = Path.GetTempPath();
+            dataFolder = Directory.CreateDirectory(Path.Combine(tempPath, "TalteLio")).FullName;
             string readme = Path.Combine(Application.StartupPath, "README.md");
             ProductInfo = new Product { pd_title = "TalteLio", pd_version = Application.ProductVersion, pd_about_url = readme, pd_buyurl = readme, pd_support_url = readme, pd_helpurl = readme };
             UpdateTitle();
@@ -50,7 +50,7 @@ namespace TalteLio
         /// <summary>
         /// Opens the store at pstFilePath and fills the folder tree with its folders.
         /// </summary>
-        private void FHy1eBAAi3(object sender, DoWorkEventArgs e)
+        private void OpenStoreWorker(object sender, DoWorkEventArgs e)
         {
             folderList = new List<clsFolderList>();
             try
@@ -72,12 +72,12 @@ namespace TalteLio
         /// <summary>
         /// Checks or unchecks every folder below the given one.
         /// </summary>
-        private void Qht1susGXq(TreeNode treeNode, bool nodeChecked)
+        private void CheckAllChildNodes(TreeNode treeNode, bool nodeChecked)
         {
             foreach (TreeNode node in treeNode.Nodes)
             {
                 node.Checked = nodeChecked;
-                Qht1susGXq(node, nodeChecked);
+                CheckAllChildNodes(node, nodeChecked);
             }
         }
 

@@ -47,7 +47,7 @@ namespace TalteLio
             this.exportItemsButton = new System.Windows.Forms.ToolStripButton();
             this.buyButton = new System.Windows.Forms.ToolStripButton();
             this.aboutButton = new System.Windows.Forms.ToolStripButton();
-            this.cKISjlDBUN = new OutlookStyleControls.OutlookBar();
+            this.sideBar = new OutlookStyleControls.OutlookBar();
             this.treePanel = new System.Windows.Forms.Panel();
             this.folderTree = new System.Windows.Forms.TreeView();
             this.treeIcons = new System.Windows.Forms.ImageList(this.components);
@@ -197,19 +197,19 @@ namespace TalteLio
             this.aboutButton.Text = "About";
             this.aboutButton.Click += new System.EventHandler(this.OnAboutLinkClick);
             // 
-            // cKISjlDBUN
+            // sideBar
             // 
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("All Folders", global::TalteLio.Properties.Resources.Mails));
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Contacts", global::TalteLio.Properties.Resources.contact));
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Calendar", global::TalteLio.Properties.Resources.calendar));
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Tasks", global::TalteLio.Properties.Resources.BitmapResource14()));
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Notes", global::TalteLio.Properties.Resources.notes));
-            this.cKISjlDBUN.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Journal", global::TalteLio.Properties.Resources.journal));
-            this.cKISjlDBUN.Dock = System.Windows.Forms.DockStyle.Left;
-            this.cKISjlDBUN.Name = "cKISjlDBUN";
-            this.cKISjlDBUN.Size = new System.Drawing.Size(140, 601);
-            this.cKISjlDBUN.TabIndex = 2;
-            this.cKISjlDBUN.ButtonClicked += new OutlookStyleControls.OutlookBar.ButtonClickEventHandler(this.OnSideBarButtonClick);
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("All Folders", global::TalteLio.Properties.Resources.Mails));
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Contacts", global::TalteLio.Properties.Resources.contact));
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Calendar", global::TalteLio.Properties.Resources.calendar));
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Tasks", global::TalteLio.Properties.Resources.BitmapResource14()));
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Notes", global::TalteLio.Properties.Resources.notes));
+            this.sideBar.Buttons.Add(new OutlookStyleControls.OutlookBarButton("Journal", global::TalteLio.Properties.Resources.journal));
+            this.sideBar.Dock = System.Windows.Forms.DockStyle.Left;
+            this.sideBar.Name = "sideBar";
+            this.sideBar.Size = new System.Drawing.Size(140, 601);
+            this.sideBar.TabIndex = 2;
+            this.sideBar.ButtonClicked += new OutlookStyleControls.OutlookBar.ButtonClickEventHandler(this.OnSideBarButtonClick);
             // 
             // treePanel
             // 
@@ -446,7 +446,7 @@ namespace TalteLio
             this.Controls.Add(this.previewPanel);
             this.Controls.Add(this.emailListView);
             this.Controls.Add(this.treePanel);
-            this.Controls.Add(this.cKISjlDBUN);
+            this.Controls.Add(this.sideBar);
             this.Controls.Add(this.bottomPanel);
             this.Controls.Add(this.toolStrip);
             this.Controls.Add(this.menuStrip);
@@ -487,7 +487,7 @@ namespace TalteLio
         private System.Windows.Forms.ToolStripButton exportItemsButton;
         private System.Windows.Forms.ToolStripButton buyButton;
         private System.Windows.Forms.ToolStripButton aboutButton;
-        private OutlookStyleControls.OutlookBar cKISjlDBUN;
+        private OutlookStyleControls.OutlookBar sideBar;
         private System.Windows.Forms.Panel treePanel;
         private System.Windows.Forms.TreeView folderTree;
         private System.Windows.Forms.ImageList treeIcons;

@@ -197,7 +197,7 @@ namespace TalteLio
                     try
                     {
                         var worker = new System.ComponentModel.BackgroundWorker();
-                        worker.DoWork += FHy1eBAAi3;
+                        worker.DoWork += OpenStoreWorker;
                         worker.RunWorkerAsync();
                     }
                     catch
@@ -221,11 +221,11 @@ namespace TalteLio
 
             if (e.Node.Checked)
             {
-                Qht1susGXq(e.Node, true);
+                CheckAllChildNodes(e.Node, true);
             }
             else
             {
-                Qht1susGXq(e.Node, false);
+                CheckAllChildNodes(e.Node, false);
             }
 
             folderTree.Invoke((MethodInvoker)EndTreeUpdate);

@@ -35,7 +35,7 @@ namespace TalteLio
 			}
 			ExportOSTtoPSTData exportForm = new ExportOSTtoPSTData();
 			exportForm.Owner = this;
-			exportForm.tempPath = this.OlPSEXB8d6;
+			exportForm.tempPath = this.tempPath;
 			exportForm.treeView = this.folderTree;
 			exportForm.SoftwareAs = this.softwareTitle;
 			exportForm.SourceOSTPath = this.pstFilePath;
@@ -109,7 +109,7 @@ namespace TalteLio
 			}
 			RightExportItems exportForm = new RightExportItems();
 			exportForm.Owner = this;
-			exportForm.tempPath = this.OlPSEXB8d6;
+			exportForm.tempPath = this.tempPath;
 			exportForm.folderClass = this.folderClass;
 			exportForm.SoftwareAs = this.softwareTitle;
 			exportForm.SourceOSTPath = this.pstFilePath;
@@ -131,7 +131,7 @@ namespace TalteLio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSideBarButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
 		{
-			int buttonIndex = this.cKISjlDBUN.Buttons.IndexOf(e.SelectedButton);
+			int buttonIndex = this.sideBar.Buttons.IndexOf(e.SelectedButton);
 			int selected = buttonIndex;
 			switch (selected)
 			{

@@ -16,7 +16,7 @@ namespace TalteLio.Tests
         {
             using (var form = Open(OneFolderOfEachKind()))
             {
-                var sidebar = Get<OutlookStyleControls.OutlookBar>(form, "cKISjlDBUN");
+                var sidebar = Get<OutlookStyleControls.OutlookBar>(form, "sideBar");
                 var expected = new[] {
                     ("All Folders", new[] { "Inbox", "Contacts", "Calendar", "Tasks", "Notes", "Journal" }), ("Contact Folder", new[] { "Contacts" }),
                     ("Calendar Folder", new[] { "Calendar" }), ("Tasks Folder", new[] { "Tasks" }), ("Notes Folder", new[] { "Notes" }), ("Journal Folder", new[] { "Journal" }) };

@@ -14,7 +14,7 @@ namespace TalteLio.Tests
                 form.Show();
                 Assert.Contains("Trial", form.Text);
                 Assert.Equal(11, Ui.Get<ImageList>(form, "treeIcons").Images.Count);
-                Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "cKISjlDBUN").Buttons.Count);
+                Assert.Equal(6, Ui.Get<OutlookStyleControls.OutlookBar>(form, "sideBar").Buttons.Count);
                 Assert.Equal(new[] { "Number", "HasAttachment", "Mail", "From", "Subject", "Date" },
                     Ui.Get<Welbelix.FastObjectListView>(form, "emailListView").Columns.Cast<Welbelix.OLVColumn>().Select(c => c.AspectName));
             }
