@@ -1665,75 +1665,75 @@ namespace TalteLio
             catch { }
         }
 
-        int userPriviledge(String stype, String softwareas)
+        int GetFolderImageIndex(String folderName, String containerClass)
         {
             int ret = 0;
 
-            if (stype == this.ProductName)
+            if (folderName == this.ProductName)
             {
                 ret = 0;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName1") || stype == MapitoMSGResource.ResourceManager.GetString("FolderName2"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName1") || folderName == MapitoMSGResource.ResourceManager.GetString("FolderName2"))
             {
                 ret = 3;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName3") || stype == MapitoMSGResource.ResourceManager.GetString("NotesFolder"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName3") || folderName == MapitoMSGResource.ResourceManager.GetString("NotesFolder"))
             {
                 ret = 10;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName4"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName4"))
             {
                 ret = 9;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName5"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName5"))
             {
                 ret = 7;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("AppointmentsFolder"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("AppointmentsFolder"))
             {
                 ret = 5;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName6"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName6"))
             {
                 ret = 10;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("DeletedItemsFolder"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("DeletedItemsFolder"))
             {
                 ret = 4;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("InboxFolder") || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("Notes")) || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("NotesClass")))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("InboxFolder") || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("Notes")) || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("NotesClass")))
             {
                 ret = 2;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("JournalFolder") || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("Generic")) || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Document")))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("JournalFolder") || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("Generic")) || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Document")))
             {
                 ret = 1;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("Journal") || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("Journals")) || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("Journal.Entry")))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("Journal") || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("Journals")) || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("Journal.Entry")))
             {
                 ret = 8;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("OutboxFolder") || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Note")) || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Post")))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("OutboxFolder") || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Note")) || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Post")))
             {
                 ret = 6;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("pst"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("pst"))
             {
                 ret = 10;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("FolderName7") || stype == MapitoMSGResource.ResourceManager.GetString("FolderName8") || stype == MapitoMSGResource.ResourceManager.GetString("ContactType") || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("Contacts1")) || softwareas.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Task")))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("FolderName7") || folderName == MapitoMSGResource.ResourceManager.GetString("FolderName8") || folderName == MapitoMSGResource.ResourceManager.GetString("ContactType") || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("Contacts1")) || containerClass.Contains(MapitoMSGResource.ResourceManager.GetString("IPM.Task")))
             {
                 ret = 9;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.NewMailNotification"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.NewMailNotification"))
             {
                 ret = 10;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.Rules"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.Rules"))
             {
                 ret = 10;
             }
-            else if (stype == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.WorkHours"))
+            else if (folderName == MapitoMSGResource.ResourceManager.GetString("IPM.Configuration.WorkHours"))
             {
                 ret = 10;
             }
@@ -1769,7 +1769,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {
@@ -1812,7 +1812,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {
@@ -1853,7 +1853,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {
@@ -1894,7 +1894,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {
@@ -1935,7 +1935,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {
@@ -1976,7 +1976,7 @@ namespace TalteLio
                                 nxtPath = nxtPath + item + spdir;
 
 
-                                icon = userPriviledge(item, objf.folderInfo.ContainerClass);
+                                icon = GetFolderImageIndex(item, objf.folderInfo.ContainerClass);
                                 var temp = treeView1.Nodes.Find(nxtPath, true);
                                 if (temp.Length == 0)
                                 {

@@ -30,7 +30,7 @@ namespace TalteLio
         int i;
         string DocumentsPath;
         string KeepTempPSTPath;
-        int FaultyExchangeObject;
+        int StopExport;
         int FailedItems;
         int sampleCounter;
         string lastFileName;
@@ -114,7 +114,7 @@ namespace TalteLio
         {
             try
             {
-                FaultyExchangeObject = 0;
+                StopExport = 0;
                 if (this.fileType != "" && btnConvert.Text == StringTable.yubJ00A3L9(236))
                 {
                     if (this.SoftwareAs != StringTable.yubJ00A3L9(262))
@@ -174,7 +174,7 @@ namespace TalteLio
                                 int counter = tempMessageList.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -219,14 +219,14 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(566))
                         {
-                            string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            Directory.CreateDirectory(mailMessageList);
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
+                            Directory.CreateDirectory(outputFolder);
                             try
                             {
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -237,8 +237,8 @@ namespace TalteLio
                                     }
                                     try
                                     {
-                                        String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".rtf");
-                                        message.Save(mailMessageList + @"\" + fileName + ".rtf");
+                                        String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".rtf");
+                                        message.Save(outputFolder + @"\" + fileName + ".rtf");
 
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
                                         else
@@ -257,14 +257,14 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(612))
                         {
-                            string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            Directory.CreateDirectory(mailMessageList);
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
+                            Directory.CreateDirectory(outputFolder);
                             try
                             {
                                 int counter = tempMessageList.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -285,7 +285,7 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
 
                                             String tp = Path.GetTempPath();
                                             String body_type = "";
@@ -342,7 +342,7 @@ namespace TalteLio
                                                     BCC += recipient.DisplayName + StringTable.yubJ00A3L9(814) + recipient.EmailAddress + StringTable.yubJ00A3L9(826);
                                             }
 
-                                            WriteMimeFile(mailMessageList + @"\" + fileName + ".eml", message.Headers.ToString(), BodyContent, body_type, Attachments, From, To, CC, BCC, message.DeliveryTime.ToString(), message.Subject);
+                                            WriteMimeFile(outputFolder + @"\" + fileName + ".eml", message.Headers.ToString(), BodyContent, body_type, Attachments, From, To, CC, BCC, message.DeliveryTime.ToString(), message.Subject);
                                         }
 
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
@@ -362,18 +362,18 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(834))
                         {
-                            string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
-                            DirectoryInfo directory = Directory.CreateDirectory(mailMessageList);
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
+                            outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                            DirectoryInfo directory = Directory.CreateDirectory(outputFolder);
                             string mboxName = directory.Name.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
-                            string mboxPath = mailMessageList + @"\" + mboxName + StringTable.yubJ00A3L9(846);
+                            string mboxPath = outputFolder + @"\" + mboxName + StringTable.yubJ00A3L9(846);
                             mboxWriter = new StreamWriter(mboxPath);
                             try
                             {
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -394,8 +394,8 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
-                                            String emlPath = mailMessageList + @"\" + fileName + ".eml";
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".eml");
+                                            String emlPath = outputFolder + @"\" + fileName + ".eml";
                                             message.Save(emlPath, Aspose.Email.Mail.SaveOptions.DefaultEml);
                                             try
                                             {
@@ -435,14 +435,14 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(886))
                         {
-                            string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            Directory.CreateDirectory(mailMessageList);
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
+                            Directory.CreateDirectory(outputFolder);
                             try
                             {
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -463,8 +463,8 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(898));
-                                            message.Save(mailMessageList + @"\" + fileName + StringTable.yubJ00A3L9(898), Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(898));
+                                            message.Save(outputFolder + @"\" + fileName + StringTable.yubJ00A3L9(898), Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
                                         }
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
                                         else
@@ -483,14 +483,14 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(756))
                         {
-                            string mailMessageList = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            Directory.CreateDirectory(mailMessageList);
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
+                            Directory.CreateDirectory(outputFolder);
                             try
                             {
                                 int counter = tempMessageList.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
-                                    if (FaultyExchangeObject == 1)
+                                    if (StopExport == 1)
                                         break;
                                     i++;
                                     var message = tempMessageList[index];
@@ -511,8 +511,8 @@ namespace TalteLio
                                                 )
                                             )
                                         {
-                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(mailMessageList, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(912));
-                                            message.Save(mailMessageList + @"\" + fileName + StringTable.yubJ00A3L9(912), Aspose.Email.Mail.SaveOptions.DefaultHtml);
+                                            String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(912));
+                                            message.Save(outputFolder + @"\" + fileName + StringTable.yubJ00A3L9(912), Aspose.Email.Mail.SaveOptions.DefaultHtml);
                                         }
                                         if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
                                         else
@@ -530,7 +530,7 @@ namespace TalteLio
                         }
                     }
 
-                    if (FaultyExchangeObject == 1)
+                    if (StopExport == 1)
                     {
                         ReleaseStore();
                         return;
@@ -614,7 +614,7 @@ namespace TalteLio
             DialogResult result = MessageBox.Show(StringTable.yubJ00A3L9(2780), StringTable.yubJ00A3L9(26976), MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
-                FaultyExchangeObject = 1;
+                StopExport = 1;
                 try
                 {
                     if (newThread.ThreadState.ToString() == ThreadState.Running.ToString() && newThread != null)
@@ -632,7 +632,7 @@ namespace TalteLio
 
         private void RightExportItems_FormClosing(object sender, FormClosingEventArgs e)
         {
-            FaultyExchangeObject = 1;
+            StopExport = 1;
             try
             {
                 if (newThread.ThreadState.ToString() == ThreadState.Running.ToString() && newThread != null)
