@@ -265,13 +265,13 @@ namespace TalteLio
                                             LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }));
                                         }
                                         else
                                         {
                                             PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                         }
                                         if (itemCollections.Count > 0)
                                         {
@@ -304,7 +304,7 @@ namespace TalteLio
                                                             PBFolderCVT.Value = i;
                                                             if (OutSubject != null)
                                                             {
-                                                                LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + OutSubject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                                LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + OutSubject + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                             }
                                                         }));
                                                     }
@@ -312,7 +312,7 @@ namespace TalteLio
                                                     {
                                                         if (OutSubject != null)
                                                         {
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + OutSubject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + OutSubject + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }
                                                     }
                                                 }
@@ -348,13 +348,13 @@ namespace TalteLio
                                             LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }));
                                         }
                                         else
                                         {
                                             PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                         }
                                         if (itemCollections.Count > 0)
                                         {
@@ -385,12 +385,12 @@ namespace TalteLio
                                                         LBLManageTxt.Invoke(new MethodInvoker(delegate
                                                         {
                                                             PBFolderCVT.Value = i;
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                     }
                                                 }
                                                 catch
@@ -425,13 +425,13 @@ namespace TalteLio
                                             LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }));
                                         }
                                         else
                                         {
                                             PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                         }
                                         if (itemCollections.Count > 0)
                                         {
@@ -533,12 +533,12 @@ namespace TalteLio
                                                         LBLManageTxt.Invoke(new MethodInvoker(delegate
                                                         {
                                                             PBFolderCVT.Value = i;
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                     }
                                                 }
                                                 catch
@@ -581,13 +581,13 @@ namespace TalteLio
                                                 LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                                 {
                                                     PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                    LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                    LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                 }));
                                             }
                                             else
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }
                                             if (itemCollections.Count > 0)
                                             {
@@ -622,10 +622,8 @@ namespace TalteLio
                                                                 {
 
                                                                     var mType = MapitoMSGResource.ResourceManager.GetString("Replace_Option");
-                                                                    var filepath = pathfile;
 
-                                                                    var theWholeThingOne = filepath;
-                                                                    StreamReader srd = new StreamReader(theWholeThingOne);
+                                                                    StreamReader srd = new StreamReader(pathfile);
                                                                     String alltext = srd.ReadToEnd();
                                                                     srd.Close();
 
@@ -633,7 +631,7 @@ namespace TalteLio
                                                                     objStreamWriter.Write(MapitoMSGResource.ResourceManager.GetString("NewLine"));
                                                                     objStreamWriter.Write(alltext);
                                                                     objStreamWriter.Write(MapitoMSGResource.ResourceManager.GetString("NewLine"));
-                                                                    File.Delete(theWholeThingOne);
+                                                                    File.Delete(pathfile);
                                                                 }
                                                             }
                                                             catch
@@ -646,12 +644,12 @@ namespace TalteLio
                                                             LBLManageTxt.Invoke(new MethodInvoker(delegate
                                                             {
                                                                 PBFolderCVT.Value = i;
-                                                                LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                                LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }
 
                                                     }
@@ -690,13 +688,13 @@ namespace TalteLio
                                             LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }));
                                         }
                                         else
                                         {
                                             PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                         }
                                         if (itemCollections.Count > 0)
                                         {
@@ -797,12 +795,12 @@ namespace TalteLio
                                                         LBLManageTxt.Invoke(new MethodInvoker(delegate
                                                         {
                                                             PBFolderCVT.Value = i;
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                     }
                                                 }
                                                 catch
@@ -837,13 +835,13 @@ namespace TalteLio
                                             LBLProgressTxt.Invoke(new MethodInvoker(delegate
                                             {
                                                 PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                             }));
                                         }
                                         else
                                         {
                                             PBFolderCVT.Maximum = itemCollections.Count + 1;
-                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv").ToString() + fldinfo.RetrieveFullPath().ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                            LBLProgressTxt.Text = MapitoMSGResource.ResourceManager.GetString("conv") + fldinfo.RetrieveFullPath() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                         }
                                         if (itemCollections.Count > 0)
                                         {
@@ -877,12 +875,12 @@ namespace TalteLio
                                                         LBLManageTxt.Invoke(new MethodInvoker(delegate
                                                         {
                                                             PBFolderCVT.Value = i;
-                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                            LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem").ToString() + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
+                                                        LBLManageTxt.Text = MapitoMSGResource.ResourceManager.GetString("procem") + i + MapitoMSGResource.ResourceManager.GetString("space") + counter + MapitoMSGResource.ResourceManager.GetString("of") + msg.Subject.ToString() + MapitoMSGResource.ResourceManager.GetString("endquote");
                                                     }
 
                                                 }
@@ -1215,8 +1213,7 @@ namespace TalteLio
                                         // 1 -> Stands for Email
                                         stDisplayName = emId[0];
                                         stringEmail = emId[1];
-                                        string emailReplace = stringEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
-                                        stringEmail = emailReplace;
+                                        stringEmail = stringEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     }
                                     // If DisplayName and Email are same, then we have to assign only DisplayName to the Mail Address
                                     if (stDisplayName == stringEmail)
@@ -1272,8 +1269,7 @@ namespace TalteLio
                                         // 1 -> Stands for Email
                                         stringDisplayNameSender = senderId[0];
                                         stringSenderEmail = senderId[1];
-                                        string SendermailReplace = stringSenderEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
-                                        stringSenderEmail = SendermailReplace;
+                                        stringSenderEmail = stringSenderEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     }
                                     //If DisplayName of sender and Email of sender are same, Then we have to assign only DisplayName of sender to the MailAddress
                                     if (stringDisplayNameSender == stringSenderEmail)
@@ -1331,8 +1327,7 @@ namespace TalteLio
                                         // 1 -> Stands for Email
                                         displayNameCC = CCmailid[0];
                                         ccEmail = CCmailid[1];
-                                        string ccReplace = ccEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
-                                        ccEmail = ccReplace;
+                                        ccEmail = ccEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     }
                                     //If DisplayName of CC and Email of CC are same, Then we have to assign only DisplayName of CC to the MailAddress
                                     if (displayNameCC == ccEmail)
@@ -1389,8 +1384,7 @@ namespace TalteLio
                                         // 1 -> Stands for Email
                                         stringBccDisplayName = BCCmailid[0];
                                         stringBccEmail = BCCmailid[1];
-                                        string bccMailReplace = stringBccEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
-                                        stringBccEmail = bccMailReplace;
+                                        stringBccEmail = stringBccEmail.Replace(MapitoMSGResource.ResourceManager.GetString("closep"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     }
                                     //If DisplayName of BCC and Email of BCC are same, Then we have to assign only DisplayName of BCC to the MailAddress
                                     if (stringBccDisplayName == stringBccEmail)
@@ -1638,7 +1632,7 @@ namespace TalteLio
 
                 try
                 {
-                    if (LoadDataThread.ThreadState.ToString() == ThreadState.Running.ToString() && LoadDataThread != null)
+                    if (LoadDataThread.ThreadState == ThreadState.Running && LoadDataThread != null)
                     {
                         LoadDataThread.Suspend();
                         LoadDataThreadStart = null;
@@ -1656,7 +1650,7 @@ namespace TalteLio
             StopProcessQeury = 1;
             try
             {
-                if (LoadDataThread.ThreadState.ToString() == ThreadState.Running.ToString() && LoadDataThread != null)
+                if (LoadDataThread.ThreadState == ThreadState.Running && LoadDataThread != null)
                 {
                     LoadDataThread.Suspend();
                     LoadDataThreadStart = null;

@@ -653,7 +653,7 @@ namespace TalteLio
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), ProductInfo.pd_title);
+                MessageBox.Show(ex.Message, ProductInfo.pd_title);
             }
         }
 
@@ -679,9 +679,7 @@ namespace TalteLio
         private string ConvertRtfToHtml(string txt)
         {
 
-            MarkupConverter.MarkupConverter1 _MarkupConverter = new MarkupConverter.MarkupConverter1();
-            string result = _MarkupConverter.ConvertRtfToHtml(txt);
-            return result;
+            return new MarkupConverter.MarkupConverter1().ConvertRtfToHtml(txt);
         }
     }
 }

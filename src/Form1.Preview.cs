@@ -92,8 +92,7 @@ File.WriteAllText(file, ConvertRtfToHtml(msg.BodyRtf));
 if (msg.MessageClass.ToLower().Contains("contact"))
 {
 var vcf = "";
-var contact = new MapiContact();
-contact = (MapiContact)msg.ToMapiMessageItem();
+var contact = (MapiContact)msg.ToMapiMessageItem();
 var fname = contact.NameInfo.DisplayName;
 if (!string.IsNullOrEmpty(fname))
 vcf = vcf + "FMINAME: " + fname + " BRROR0 ";
@@ -288,7 +287,7 @@ try
 writer.Write(vcf);
 writer.Close();
 }
-finally { if (writer != null) ((IDisposable)writer).Dispose(); }
+finally { if (writer != null) writer.Dispose(); }
 var htmlfil = "";
 var htmlvc = "<!DOCTYPE html PUBLIC \" -//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\"> ";
 htmlvc = htmlvc + "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head> <meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /> <title></title></head>";
@@ -308,7 +307,7 @@ try
 writer1.Write(htmlvc);
 writer1.Close();
 }
-finally { if (writer1 != null) ((IDisposable)writer1).Dispose(); }
+finally { if (writer1 != null) writer1.Dispose(); }
 }
 catch { }
 if (htmlfil != "" && File.Exists(htmlfil))
@@ -317,13 +316,10 @@ wbMain.Url = new Uri(htmlfil);
 else if (msg.MessageClass.ToLower().Contains("appointment"))
 {
 var vcf = "";
-var contact = new MapiCalendar();
-contact = (MapiCalendar)msg.ToMapiMessageItem();
-var stdate = contact.StartDate;
+var contact = (MapiCalendar)msg.ToMapiMessageItem();
 var sdate = contact.StartDate.ToString();
 if (!string.IsNullOrEmpty(sdate))
 vcf = vcf + "CAL_START_DATE: " + sdate + " BRROR0 ";
-var endate = contact.EndDate;
 var edate = contact.EndDate.ToString();
 if (!string.IsNullOrEmpty(edate))
 vcf = vcf + "CAL_END_DATE: " + edate + " BRROR0 ";
@@ -350,7 +346,7 @@ try
 writer.Write(vcf);
 writer.Close();
 }
-finally { if (writer != null) ((IDisposable)writer).Dispose(); }
+finally { if (writer != null) writer.Dispose(); }
 var htmlfil = "";
 var htmlvc = "<!DOCTYPE html PUBLIC \" -//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\"> ";
 htmlvc = htmlvc + "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head> <meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /> <title></title></head>";
@@ -370,7 +366,7 @@ try
 writer1.Write(htmlvc);
 writer1.Close();
 }
-finally { if (writer1 != null) ((IDisposable)writer1).Dispose(); }
+finally { if (writer1 != null) writer1.Dispose(); }
 }
 catch { }
 if (htmlfil != "" && File.Exists(htmlfil))
@@ -379,13 +375,10 @@ wbMain.Url = new Uri(htmlfil);
 else if (msg.MessageClass.ToLower().Contains("task"))
 {
 var vcf = "";
-var contact = new MapiTask();
-contact = (MapiTask)msg.ToMapiMessageItem();
-var stdate = contact.StartDate;
+var contact = (MapiTask)msg.ToMapiMessageItem();
 var sdate = contact.StartDate.ToString();
 if (!string.IsNullOrEmpty(sdate))
 vcf = vcf + "CAL_START_DATE: " + sdate + " BRROR0 ";
-var endate = contact.DueDate;
 var edate = contact.DueDate.ToString();
 if (!string.IsNullOrEmpty(edate))
 vcf = vcf + "CAL_END_DATE: " + edate + " BRROR0 ";
@@ -406,7 +399,7 @@ try
 writer.Write(vcf);
 writer.Close();
 }
-finally { if (writer != null) ((IDisposable)writer).Dispose(); }
+finally { if (writer != null) writer.Dispose(); }
 var htmlfil = "";
 var htmlvc = "<!DOCTYPE html PUBLIC \" -//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\"> ";
 htmlvc = htmlvc + "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head> <meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /> <title></title></head>";
@@ -426,7 +419,7 @@ try
 writer1.Write(htmlvc);
 writer1.Close();
 }
-finally { if (writer1 != null) ((IDisposable)writer1).Dispose(); }
+finally { if (writer1 != null) writer1.Dispose(); }
 }
 catch { }
 if (htmlfil != "" && File.Exists(htmlfil))

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Paravit;
 using Aspose.Email.Outlook.Pst;
 using Aspose.Email.Outlook;
 using OutlookStyleControls;
@@ -43,12 +41,11 @@ namespace TalteLio
 			exportForm.ProductInfo = this.ProductInfo;
 			exportForm.DestinationStoreName = this.destinationStoreName;
 			exportForm.StartPosition = FormStartPosition.CenterParent;
-			ExportOSTtoPSTData dialog = exportForm;
 			if (Form1.exportClosedHandler == null)
 			{
 				Form1.exportClosedHandler = new FormClosedEventHandler(Form1.OnOstExportClosed);
 			}
-			dialog.FormClosed += Form1.exportClosedHandler;
+			exportForm.FormClosed += Form1.exportClosedHandler;
 			exportForm.ShowDialog();
 		}
 
@@ -119,12 +116,11 @@ namespace TalteLio
 			exportForm.SelectedFolder = this.relativeFolderPath;
 			exportForm.DestinationStoreName = this.destinationStoreName;
 			exportForm.StartPosition = FormStartPosition.CenterScreen;
-			RightExportItems dialog = exportForm;
 			if (Form1.rightExportClosedHandler == null)
 			{
 				Form1.rightExportClosedHandler = new FormClosedEventHandler(Form1.OnRightExportClosed);
 			}
-			dialog.FormClosed += Form1.rightExportClosedHandler;
+			exportForm.FormClosed += Form1.rightExportClosedHandler;
 			exportForm.ShowDialog();
 		}
 
@@ -132,8 +128,7 @@ namespace TalteLio
 		private void OnSideBarButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
 		{
 			int buttonIndex = this.sideBar.Buttons.IndexOf(e.SelectedButton);
-			int selected = buttonIndex;
-			switch (selected)
+			switch (buttonIndex)
 			{
 			case 0:
 				this.BuildFolderTree(StringTable.yubJ00A3L9(3114));
@@ -240,7 +235,7 @@ namespace TalteLio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearMessageItems()
 		{
-			((ObjectListView)this.emailListView).ClearObjects();
+			this.emailListView.ClearObjects();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -368,7 +363,7 @@ namespace TalteLio
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void SetProgressRange()
 			{
-				this.Owner.progressBar.Maximum = ((ICollection<MessageInfo>)this.messageInfoCollection).Count + 1;
+				this.Owner.progressBar.Maximum = this.messageInfoCollection.Count + 1;
 				this.Owner.statusLabel.Text = StringTable.yubJ00A3L9(460) + this.folderInfoScope.folderInfo.RetrieveFullPath().ToString() + StringTable.yubJ00A3L9(506);
 			}
 
@@ -392,7 +387,7 @@ namespace TalteLio
 			public void AddHeaderItem()
 			{
 				this.progressScope.Owner.progressBar.Value = this.counterScope.index;
-				((ObjectListView)this.progressScope.Owner.emailListView).AddObject(this.tempheader);
+				this.progressScope.Owner.emailListView.AddObject(this.tempheader);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -408,7 +403,7 @@ namespace TalteLio
 						StringTable.yubJ00A3L9(548),
 						this.counterScope.counter,
 						StringTable.yubJ00A3L9(554),
-						this.message.Subject.ToString(),
+						this.message.Subject,
 						StringTable.yubJ00A3L9(506)
 					});
 				}

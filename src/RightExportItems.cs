@@ -195,14 +195,14 @@ namespace TalteLio
                                                 this.progressBar1.Maximum = Math.Max(counter, i);
                                                 this.progressBar1.Value = i;
                                                 if (message.Subject != null)
-                                                    lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")";
+                                                    lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")";
                                             }));
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")";
+                                                lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")";
                                             }
                                         }
                                     }
@@ -240,9 +240,9 @@ namespace TalteLio
                                         String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), ".rtf");
                                         message.Save(outputFolder + @"\" + fileName + ".rtf");
 
-                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
+                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; })); }
                                         else
-                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; } }
+                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; } }
                                     }
                                     catch
                                     {
@@ -345,9 +345,9 @@ namespace TalteLio
                                             WriteMimeFile(outputFolder + @"\" + fileName + ".eml", message.Headers.ToString(), BodyContent, body_type, Attachments, From, To, CC, BCC, message.DeliveryTime.ToString(), message.Subject);
                                         }
 
-                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
+                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; })); }
                                         else
-                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; } }
+                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; } }
                                     }
                                     catch
                                     {
@@ -417,9 +417,9 @@ namespace TalteLio
                                             {
                                             }
                                         }
-                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
+                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; })); }
                                         else
-                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; } }
+                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; } }
                                     }
                                     catch
                                     {
@@ -466,9 +466,9 @@ namespace TalteLio
                                             String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(898));
                                             message.Save(outputFolder + @"\" + fileName + StringTable.yubJ00A3L9(898), Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
                                         }
-                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
+                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; })); }
                                         else
-                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; } }
+                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; } }
                                     }
                                     catch
                                     {
@@ -514,9 +514,9 @@ namespace TalteLio
                                             String fileName = ExportOSTtoPSTData.GetFreeFileName(outputFolder, message.Subject.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588)), StringTable.yubJ00A3L9(912));
                                             message.Save(outputFolder + @"\" + fileName + StringTable.yubJ00A3L9(912), Aspose.Email.Mail.SaveOptions.DefaultHtml);
                                         }
-                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; })); }
+                                        if (lblStatus.InvokeRequired) { lblStatus.Invoke(new MethodInvoker(delegate () { this.progressBar1.Maximum = Math.Max(counter, i); this.progressBar1.Value = i; if (message.Subject != null) lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; })); }
                                         else
-                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject.ToString() + ")"; } }
+                                        { if (message.Subject != null) { lblStatus.Text = "Migrated " + i + StringTable.yubJ00A3L9(548) + counter + " Items.\tCurrent Message (" + message.Subject + ")"; } }
                                     }
                                     catch
                                     {
@@ -617,7 +617,7 @@ namespace TalteLio
                 StopExport = 1;
                 try
                 {
-                    if (newThread.ThreadState.ToString() == ThreadState.Running.ToString() && newThread != null)
+                    if (newThread.ThreadState == ThreadState.Running && newThread != null)
                     {
                         newThread.Suspend();
                         thrDisp = null;
@@ -635,7 +635,7 @@ namespace TalteLio
             StopExport = 1;
             try
             {
-                if (newThread.ThreadState.ToString() == ThreadState.Running.ToString() && newThread != null)
+                if (newThread.ThreadState == ThreadState.Running && newThread != null)
                 {
                     newThread.Suspend();
                     thrDisp = null;
@@ -662,11 +662,9 @@ namespace TalteLio
         {
             List<int> newList = new List<int>();
             ListView.SelectedIndexCollection arr = objectListView1.SelectedIndices;
-            int a;
-            foreach (var item in arr)
+            foreach (int index in arr)
             {
-                a = Int32.Parse(item.ToString());
-                newList.Add(a);
+                newList.Add(index);
             }
             ExportItemIndex = newList;
         }
@@ -687,11 +685,9 @@ namespace TalteLio
         {
             List<int> newList = new List<int>();
             IList arr = objectListView1.CheckedObjects;
-            int a;
             foreach (clsMessageHeader item in arr)
             {
-                a = Int32.Parse(item.Number.ToString());
-                newList.Add(a);
+                newList.Add(item.Number);
             }
             ExportItemIndex = newList;
         }
@@ -1199,8 +1195,7 @@ namespace TalteLio
             {
                 return "NoScheme";
             }
-            Type compType = Object.GetType();
-            return ((Object[])(Object))[0].ToString();
+            return ((Object[])Object)[0].ToString();
         }
 
         public TreeNode GetNodeFromPath(TreeNodeCollection nodes, string path)
