@@ -402,15 +402,14 @@ namespace TalteLio
                                                 if (File.Exists(emlPath))
                                                 {
                                                     var FileBody = StringTable.yubJ00A3L9(860);
-                                                    var Path2 = emlPath;
-                                                    var reader = new StreamReader(Path2);
+                                                    var reader = new StreamReader(emlPath);
                                                     var Content = reader.ReadToEnd();
                                                     reader.Close();
                                                     mboxWriter.Write(FileBody);
                                                     mboxWriter.Write(StringTable.yubJ00A3L9(878));
                                                     mboxWriter.Write(Content);
                                                     mboxWriter.Write(StringTable.yubJ00A3L9(878));
-                                                    File.Delete(Path2);
+                                                    File.Delete(emlPath);
                                                 }
                                             }
                                             catch
