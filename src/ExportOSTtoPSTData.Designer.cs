@@ -106,7 +106,7 @@ namespace TalteLio
             this.setPriorityMedium.TabStop = true;
             this.setPriorityMedium.Text = "Normal Priority";
             this.setPriorityMedium.UseVisualStyleBackColor = true;
-            this.setPriorityMedium.CheckedChanged += new System.EventHandler(this.BTRtf_Click);
+            this.setPriorityMedium.CheckedChanged += new System.EventHandler(this.BTVbrief_Click);
             // 
             // setPriorityHigh
             // 
@@ -118,7 +118,7 @@ namespace TalteLio
             this.setPriorityHigh.TabStop = true;
             this.setPriorityHigh.Text = "High Priority";
             this.setPriorityHigh.UseVisualStyleBackColor = true;
-            this.setPriorityHigh.CheckedChanged += new System.EventHandler(this.BTICal_Click);
+            this.setPriorityHigh.CheckedChanged += new System.EventHandler(this.BTHtml_Click);
             // 
             // setImportanceLow
             // 

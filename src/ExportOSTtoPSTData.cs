@@ -2022,7 +2022,7 @@ namespace TalteLio
             ConvOpt = MapitoMSGResource.ResourceManager.GetString("EmlOption");
         }
 
-        private void BTRtf_Click(object sender, EventArgs e)
+        private void BTVbrief_Click(object sender, EventArgs e)
         {
             ConvOpt = MapitoMSGResource.ResourceManager.GetString("Vbrief");
         }
@@ -2032,7 +2032,7 @@ namespace TalteLio
             ConvOpt = MapitoMSGResource.ResourceManager.GetString("MsgOption");
         }
 
-        private void BTICal_Click(object sender, EventArgs e)
+        private void BTHtml_Click(object sender, EventArgs e)
         {
             ConvOpt = MapitoMSGResource.ResourceManager.GetString("html");
         }
