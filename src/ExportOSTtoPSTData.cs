@@ -275,9 +275,8 @@ namespace TalteLio
                                         }
                                         if (itemCollections.Count > 0)
                                         {
-                                            int counter = 0;
+                                            int counter = itemCollections.Count;
                                             int i = 0;
-                                            counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
                                                 if (StopProcessQeury == 1)
@@ -358,9 +357,8 @@ namespace TalteLio
                                         }
                                         if (itemCollections.Count > 0)
                                         {
-                                            int counter = 0;
+                                            int counter = itemCollections.Count;
                                             int i = 0;
-                                            counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
                                                 if (StopProcessQeury == 1)
@@ -435,9 +433,8 @@ namespace TalteLio
                                         }
                                         if (itemCollections.Count > 0)
                                         {
-                                            int counter = 0;
+                                            int counter = itemCollections.Count;
                                             int i = 0;
-                                            counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
                                                 if (StopProcessQeury == 1)
@@ -499,8 +496,7 @@ namespace TalteLio
                                                             }
                                                         }
 
-                                                        var from = "";
-                                                        from = msg.SenderName;
+                                                        var from = msg.SenderName;
                                                         if (msg.SenderEmailAddress != "" && msg.SenderEmailAddress != null)
                                                         {
                                                             from = from + MapitoMSGResource.ResourceManager.GetString("openp") + msg.SenderEmailAddress + MapitoMSGResource.ResourceManager.GetString("closep");
@@ -562,8 +558,7 @@ namespace TalteLio
                                 if (StopProcessQeury == 0 && ConfirmFolderSelect(fl.FullPath))
                                 {
                                     var fldinfo = ps.GetFolderById(fl.folderInfo.EntryId);
-                                    var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString());
-                                    tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString()).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
+                                    var tmpPath = PSTPath + MapitoMSGResource.ResourceManager.GetString("DoubleSlash") + CleanFolderPath(fldinfo.RetrieveFullPath().ToString()).Replace(MapitoMSGResource.ResourceManager.GetString("space"), MapitoMSGResource.ResourceManager.GetString("quote"));
                                     Directory.CreateDirectory(tmpPath);
                                     if (!fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("IPM")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Appointment")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Meeting")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Contact")) && !fldinfo.ContainerClass.ToLower().Contains(MapitoMSGResource.ResourceManager.GetString("Task")))
                                     {
@@ -591,9 +586,8 @@ namespace TalteLio
                                             }
                                             if (itemCollections.Count > 0)
                                             {
-                                                int counter = 0;
+                                                int counter = itemCollections.Count;
                                                 int i = 0;
-                                                counter = itemCollections.Count;
                                                 foreach (var item in itemCollections)
                                                 {
                                                     if (StopProcessQeury == 1)
@@ -698,9 +692,8 @@ namespace TalteLio
                                         }
                                         if (itemCollections.Count > 0)
                                         {
-                                            int counter = 0;
+                                            int counter = itemCollections.Count;
                                             int i = 0;
-                                            counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
                                                 if (StopProcessQeury == 1)
@@ -761,8 +754,7 @@ namespace TalteLio
                                                             }
                                                         }
 
-                                                        var from = "";
-                                                        from = msg.SenderName;
+                                                        var from = msg.SenderName;
                                                         if (msg.SenderEmailAddress != "" && msg.SenderEmailAddress != null)
                                                         {
                                                             from = from + MapitoMSGResource.ResourceManager.GetString("openp") + msg.SenderEmailAddress + MapitoMSGResource.ResourceManager.GetString("closep");
@@ -845,9 +837,8 @@ namespace TalteLio
                                         }
                                         if (itemCollections.Count > 0)
                                         {
-                                            int counter = 0;
+                                            int counter = itemCollections.Count;
                                             int i = 0;
-                                            counter = itemCollections.Count;
                                             foreach (var item in itemCollections)
                                             {
                                                 if (StopProcessQeury == 1)
@@ -1250,8 +1241,7 @@ namespace TalteLio
                                 //But in MailAddress we have to assign only Email
                                 //So we split it to get only Email
                                 String[] senderId = Regex.Split(sendMail, MapitoMSGResource.ResourceManager.GetString("openp"));
-                                int countSenderMail = 0;
-                                countSenderMail = senderId.Length;
+                                int countSenderMail = senderId.Length;
                                 //If there is no DisplayName in the sender then we have to Assign only Sender Email to the MailAddress
                                 if (countSenderMail == 1)
                                 {
@@ -1309,8 +1299,7 @@ namespace TalteLio
                                 //But in MailAddress we have to assign only Email
                                 //So we split it to get only Email
                                 String[] CCmailid = Regex.Split(ccMail, MapitoMSGResource.ResourceManager.GetString("openp"));
-                                int countCCMail = 0;
-                                countCCMail = CCmailid.Length;
+                                int countCCMail = CCmailid.Length;
                                 if (countCCMail == 1)
                                 {
                                     me.From.Add(new MailboxAddress(ccMail));
@@ -1366,8 +1355,7 @@ namespace TalteLio
                                 //But in MailAddress we have to assign only Email
                                 //So we split it to get only Email
                                 String[] BCCmailid = Regex.Split(bccMail, MapitoMSGResource.ResourceManager.GetString("openp"));
-                                int countBCCMail = 0;
-                                countBCCMail = BCCmailid.Length;
+                                int countBCCMail = BCCmailid.Length;
                                 if (countBCCMail == 1)
                                 {
                                     me.From.Add(new MailboxAddress(bccMail));

@@ -362,8 +362,7 @@ namespace TalteLio
 
                         if (this.fileType == StringTable.yubJ00A3L9(834))
                         {
-                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder);
-                            outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
+                            string outputFolder = folderPath + @"\" + RemoveSeparators(SelectedFolder).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
                             DirectoryInfo directory = Directory.CreateDirectory(outputFolder);
                             string mboxName = directory.Name.Replace(StringTable.yubJ00A3L9(582), StringTable.yubJ00A3L9(588)).Replace(@"\", StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(594), StringTable.yubJ00A3L9(588)).Replace(StringTable.yubJ00A3L9(548), StringTable.yubJ00A3L9(588));
                             string mboxPath = outputFolder + @"\" + mboxName + StringTable.yubJ00A3L9(846);
