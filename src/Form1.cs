@@ -5,26 +5,22 @@ using System.Diagnostics;
 using Aspose.Email.Outlook.Pst;
 using Aspose.Email.Outlook;
 using OutlookStyleControls;
-using System.Runtime.CompilerServices;
 using ResourceHolder;
 
 namespace TalteLio
 {
 	public partial class Form1 : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Form1()
 		{
 			PdName = StringTable.yubJ00A3L9(26750);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAboutClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_about_url);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnExportOstClick(object sender, EventArgs e)
 		{
 			if (this.folderTree.Nodes.Count == 0)
@@ -49,55 +45,46 @@ namespace TalteLio
 			exportForm.ShowDialog();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnBuyClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_buyurl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSupportClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_support_url);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnTreeExportClick(object sender, EventArgs e)
 		{
 			this.OnBrowseClick(null, null);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnExportOstMenuClick(object sender, EventArgs e)
 		{
 			this.OnExportOstClick(null, null);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCloseClick(object sender, EventArgs e)
 		{
 			this.Close();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAboutLinkClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_about_url);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnBuyLinkClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_buyurl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnHelpClick(object sender, EventArgs e)
 		{
 			Process.Start(this.ProductInfo.pd_helpurl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnExportItemsClick(object sender, EventArgs e)
 		{
 			if (this.emailListView.Items.Count == 0)
@@ -124,7 +111,6 @@ namespace TalteLio
 			exportForm.ShowDialog();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSideBarButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
 		{
 			int buttonIndex = this.sideBar.Buttons.IndexOf(e.SelectedButton);
@@ -161,7 +147,6 @@ namespace TalteLio
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnFormClosing(object sender, FormClosingEventArgs e)
 		{
 			DialogResult dialogResult = MessageBox.Show(StringTable.yubJ00A3L9(26622), StringTable.yubJ00A3L9(26688), MessageBoxButtons.YesNo);
@@ -171,7 +156,6 @@ namespace TalteLio
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpdateTitle()
 		{
 			if (this.software_activation())
@@ -201,18 +185,15 @@ namespace TalteLio
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AssignTreeImages()
 		{
 			this.folderTree.ImageList = this.treeIcons;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void OnExportFormClosed(object sender, FormClosedEventArgs e)
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ResetProgressAndExpand()
 		{
 			this.progressBar.Value = 0;
@@ -220,44 +201,37 @@ namespace TalteLio
 			this.statusLabel.Visible = false;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearFolderNodes()
 		{
 			this.folderTree.Nodes.Clear();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EnableFolderTree()
 		{
 			this.folderTree.Enabled = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearMessageItems()
 		{
 			this.emailListView.ClearObjects();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BeginTreeUpdate()
 		{
 			this.folderTree.BeginUpdate();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EndTreeUpdate()
 		{
 			this.folderTree.EndUpdate();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowLoadingState()
 		{
 			this.folderTree.Enabled = false;
 			this.statusLabel.Visible = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowReadyState()
 		{
 			this.folderTree.Enabled = true;
@@ -265,12 +239,10 @@ namespace TalteLio
 			this.progressBar.Value = 0;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void OnOstExportClosed(object sender, FormClosedEventArgs e)
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void OnRightExportClosed(object sender, FormClosedEventArgs e)
 		{
 		}
@@ -284,7 +256,6 @@ namespace TalteLio
 
 		private sealed class FolderNodeAdder
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void AddFolderNode()
 			{
 				this.nodeScope.Node = this.nodeScope.Owner.folderTree.Nodes.Add(this.nodeScope.Owner.pstFilePath, this.nodeScope.Owner.pstFilePath, this.imageIndex, this.imageIndex);
@@ -302,7 +273,6 @@ namespace TalteLio
 
 		private sealed class SubFolderNodeAdder
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void AddSubFolderNode()
 			{
 				this.iconScope.imageIndex = this.parentScope.Owner.GetFolderImageIndex(this.folderContext.folderInfo.DisplayName, this.folderContext.folderInfo.ContainerClass);
@@ -337,7 +307,6 @@ namespace TalteLio
 
 		private sealed class FolderItemClosure
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void CreateFolderNode()
 			{
 				this.iconScope.imageIndex = this.messageScope.Owner.GetFolderImageIndex(this.folderInfoHolder.folderInfo.DisplayName, this.folderInfoHolder.folderInfo.ContainerClass);
@@ -360,7 +329,6 @@ namespace TalteLio
 
 		private sealed class MessageLoadClosure
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void SetProgressRange()
 			{
 				this.Owner.progressBar.Maximum = this.messageInfoCollection.Count + 1;
@@ -383,14 +351,12 @@ namespace TalteLio
 
 		private sealed class MessageItemClosure
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void AddHeaderItem()
 			{
 				this.progressScope.Owner.progressBar.Value = this.counterScope.index;
 				this.progressScope.Owner.emailListView.AddObject(this.tempheader);
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void ShowMessageProgress()
 			{
 				this.progressScope.Owner.progressBar.Value = this.counterScope.index;

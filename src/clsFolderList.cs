@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
@@ -9,12 +8,10 @@ namespace TalteLio
 	{
 		public FolderInfo folderInfo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.folder;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.folder = value;
@@ -23,12 +20,10 @@ namespace TalteLio
 
 		public System.Windows.Forms.TreeNode TreeNode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.treeNode;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.treeNode = value;
@@ -37,12 +32,10 @@ namespace TalteLio
 
 		public string FullPath
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.fullPath;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.fullPath = value;
@@ -51,12 +44,10 @@ namespace TalteLio
 
 		public List<MapiMessage> MessageList
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.messageList;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.messageList = value;
@@ -65,12 +56,10 @@ namespace TalteLio
 
 		public List<clsMessageHeader> MessageHeaderList
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.messageHeaderList;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.messageHeaderList = value;

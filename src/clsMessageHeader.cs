@@ -1,17 +1,13 @@
-using System.Runtime.CompilerServices;
-
 namespace TalteLio
 {
 	public class clsMessageHeader
 	{
 		public int Number
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.number;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.number = value;
@@ -20,12 +16,10 @@ namespace TalteLio
 
 		public string cPath
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.containerPath;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.containerPath = value;
@@ -34,12 +28,10 @@ namespace TalteLio
 
 		public bool HasAttachment
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.hasAttachment;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.hasAttachment = value;
@@ -48,12 +40,10 @@ namespace TalteLio
 
 		public bool Mail
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.isMail;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.isMail = value;
@@ -62,12 +52,10 @@ namespace TalteLio
 
 		public string From
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.from;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.from = value;
@@ -76,12 +64,10 @@ namespace TalteLio
 
 		public string Subject
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.subject;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.subject = value;
@@ -90,12 +76,10 @@ namespace TalteLio
 
 		public string Date
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.date;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.date = value;
