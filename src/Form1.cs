@@ -322,7 +322,7 @@ namespace TalteLio
 			public TreeNode tempNode;
 		}
 
-		private sealed class FolderContext2
+		private sealed class FolderInfoScope
 		{
 			public FolderInfo folderInfo;
 		}
@@ -335,7 +335,7 @@ namespace TalteLio
 				this.Owner.statusLabel.Text = StringTable.yubJ00A3L9(460) + this.folderInfoScope.folderInfo.RetrieveFullPath().ToString() + StringTable.yubJ00A3L9(506);
 			}
 
-			public Form1.FolderContext2 folderInfoScope;
+			public Form1.FolderInfoScope folderInfoScope;
 
 			public MessageInfoCollection messageInfoCollection;
 
@@ -379,7 +379,7 @@ namespace TalteLio
 
 			public Form1.MessageLoadClosure progressScope;
 
-			public Form1.FolderContext2 folderInfoScope;
+			public Form1.FolderInfoScope folderInfoScope;
 
 			public MapiMessage message;
 
