@@ -1041,13 +1041,13 @@ namespace TalteLio
 
                 try
                 {
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("JournalFolder"), StandardIpmFolder.Journal);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("InboxFolder"), StandardIpmFolder.Inbox);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("OutboxFolder"), StandardIpmFolder.Outbox);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("AppointmentsFolder"), StandardIpmFolder.Appointments);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("TasksFolder"), StandardIpmFolder.Tasks);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("NotesFolder"), StandardIpmFolder.Notes);
-                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("DeletedItemsFolder"), StandardIpmFolder.DeletedItems);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("JournalFolder"), StandardIpmFolder.Appointments);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("InboxFolder"), StandardIpmFolder.Contacts);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("OutboxFolder"), StandardIpmFolder.Journal);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("AppointmentsFolder"), StandardIpmFolder.Inbox);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("TasksFolder"), StandardIpmFolder.Drafts);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("NotesFolder"), StandardIpmFolder.SentItems);
+                    OutputPST.CreatePredefinedFolder(MapitoMSGResource.ResourceManager.GetString("DeletedItemsFolder"), StandardIpmFolder.Outbox);
                 }
                 catch
                 {

@@ -756,13 +756,13 @@ namespace TalteLio
 
                 try
                 {
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1090), StandardIpmFolder.Notes);
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1110), StandardIpmFolder.Journal);
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1130), StandardIpmFolder.Outbox);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1090), StandardIpmFolder.Appointments);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1110), StandardIpmFolder.Contacts);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1130), StandardIpmFolder.Journal);
                     PST.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1162), StandardIpmFolder.Contacts);
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1178), StandardIpmFolder.Tasks);
-                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1202), StandardIpmFolder.DeletedItems);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1162), StandardIpmFolder.Drafts);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1178), StandardIpmFolder.SentItems);
+                    PST.CreatePredefinedFolder(StringTable.yubJ00A3L9(1202), StandardIpmFolder.Outbox);
                 }
                 catch
                 {

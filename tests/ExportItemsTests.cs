@@ -50,6 +50,7 @@ namespace TalteLio.Tests
             {
                 Select(form, "Inbox", 2);
                 string folder = Export(form, "rdOST");
+                AssertStandardFolders(Path.Combine(Path.GetDirectoryName(folder), "source.pst"));
                 using (var exported = Open(Path.Combine(Path.GetDirectoryName(folder), "source.pst")))
                 {
                     TreeNode inbox = Get<TreeView>(exported, "folderTree").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith("Inbox") && n.Text != "Inbox");

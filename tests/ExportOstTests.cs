@@ -39,6 +39,7 @@ namespace TalteLio.Tests
         public void PstOptionCopiesTheCheckedFoldersToANewStore()
         {
             string destination = Export("setImportanceHigh");
+            AssertStandardFolders(Path.Combine(destination, "source.pst"));
             using (var exported = Open(Path.Combine(destination, "source.pst")))
             {
                 Assert.Equal(new[] { "Hello", "Second" }, Select(exported, "Inbox", 2).Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));

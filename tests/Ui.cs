@@ -117,6 +117,11 @@ namespace TalteLio.Tests
         public static XElement RichMail() =>
             new XElement("message", new XAttribute("subject", "Rich"), new XElement("rtf", @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 Plain and \b bold\b0 text.}"));
 
+        /// <summary>The standard folders that both PST exports make first, each with its own container class.</summary>
+        public static void AssertStandardFolders(string pst) =>
+            Assert.Equal(new[] { "Calendar=IPF.Appointment", "Contacts=IPF.Contact", "Journal=IPF.Journal", "Inbox=IPF.Note", "Drafts=IPF.Note", "Sent Items=IPF.Note", "Outbox=IPF.Note" },
+                Aspose.Email.Outlook.Pst.PersonalStorage.FromFile(pst).RootFolder.GetSubFolders().Take(7).Select(f => f.DisplayName + "=" + f.ContainerClass));
+
         public static string NewFolder()
         {
             string path = Path.Combine(Path.GetTempPath(), "taltelio-tests", Guid.NewGuid().ToString("N"));

@@ -12,7 +12,7 @@ namespace Aspose.Email.Outlook.Pst
 {
     public enum FileFormatVersion { Unicode }
 
-    public enum StandardIpmFolder { Inbox, Outbox, DeletedItems, Appointments, Contacts, Tasks, Notes, Journal }
+    public enum StandardIpmFolder { Inbox, Outbox, DeletedItems, Appointments, Contacts, Tasks, Notes, Journal, Drafts, SentItems }
 
     public class PersonalStorage : IDisposable
     {
