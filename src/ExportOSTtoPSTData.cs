@@ -93,6 +93,7 @@ namespace TalteLio
                             String[] regSubKeys = regUninstaller.GetSubKeyNames();
                             foreach (string subKey in regSubKeys)
                             {
+                                double.TryParse(subKey, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out version1);
                                 if (version1 > version)
                                 {
                                     version = version1;
@@ -921,6 +922,7 @@ namespace TalteLio
                 }
                 catch (Exception ex)
                 {
+                    ReleaseStore();
                     BTConvert.Invoke(new MethodInvoker(delegate
                     {
                         BTConvert.Enabled = true;
@@ -959,15 +961,17 @@ namespace TalteLio
             try
             {
                 // Open file for writing
-                System.IO.FileStream _FileStream =
+                using (System.IO.FileStream _FileStream =
                    new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
-                                            System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                                            System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 return true;
             }
@@ -1302,7 +1306,7 @@ namespace TalteLio
                                 int countCCMail = CCmailid.Length;
                                 if (countCCMail == 1)
                                 {
-                                    me.From.Add(new MailboxAddress(ccMail));
+                                    me.Cc.Add(new MailboxAddress(ccMail));
                                 }
                                 else
                                 {
@@ -1358,7 +1362,7 @@ namespace TalteLio
                                 int countBCCMail = BCCmailid.Length;
                                 if (countBCCMail == 1)
                                 {
-                                    me.From.Add(new MailboxAddress(bccMail));
+                                    me.Bcc.Add(new MailboxAddress(bccMail));
                                 }
                                 else
                                 {

@@ -35,7 +35,7 @@ namespace TalteLio
                                     folderInfo.ContainerClass);
 
                                 tempNode = pTreeNode.Nodes.Add(folderInfo.DisplayName,
-                                    folderInfo.DisplayName, imageIndex);
+                                    folderInfo.DisplayName, imageIndex, imageIndex);
                             }));
                         }
                         else
@@ -539,8 +539,6 @@ namespace TalteLio
                                 {
                                     var _message = pstStorage.ExtractMessage(messageInfo);
 
-                                    messageList.Add(_message);
-
                                     var tempheader = new clsMessageHeader();
 
                                     if (_message.Attachments.Count > 0)
@@ -560,6 +558,8 @@ namespace TalteLio
                                         tempheader.From = tempheader.From + " <" + _message.SenderEmailAddress + ">";
                                     }
                                     tempheader.Subject = _message.Subject;
+
+                                    messageList.Add(_message);
 
                                     if (emailListView.InvokeRequired)
                                     {
@@ -662,10 +662,12 @@ namespace TalteLio
             FileStream fs;
             try
             {
-                fs = new FileStream(pPath, FileMode.Create,
-                    FileAccess.Write);
-                fs.Write(pArray, 0, pArray.Length);
-                fs.Close();
+                using (fs = new FileStream(pPath, FileMode.Create,
+                    FileAccess.Write))
+                {
+                    fs.Write(pArray, 0, pArray.Length);
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception e)

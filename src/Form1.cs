@@ -43,6 +43,7 @@ namespace TalteLio
 			}
 			exportForm.FormClosed += Form1.exportClosedHandler;
 			exportForm.ShowDialog();
+			exportForm.Dispose();
 		}
 
 		private void OnBuyClick(object sender, EventArgs e)
@@ -109,6 +110,7 @@ namespace TalteLio
 			}
 			exportForm.FormClosed += Form1.rightExportClosedHandler;
 			exportForm.ShowDialog();
+			exportForm.Dispose();
 		}
 
 		private void OnSideBarButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)

@@ -84,6 +84,7 @@ namespace TalteLio
                             string[] names = rkRoot.GetSubKeyNames();
                             for (int j = 0; j < names.Length; j++)
                             {
+                                double.TryParse(names[j], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out i);
                                 if (i > dblHighestVersion)
                                 {
                                     dblHighestVersion = i;
@@ -171,7 +172,7 @@ namespace TalteLio
                             initFolder(SelectedFolder);
                             try
                             {
-                                int counter = tempMessageList.Count, i = 0;
+                                int counter = ExportItemIndex.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -223,7 +224,7 @@ namespace TalteLio
                             Directory.CreateDirectory(outputFolder);
                             try
                             {
-                                int counter = tempMessageList.Count; int i = 0;
+                                int counter = ExportItemIndex.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -261,7 +262,7 @@ namespace TalteLio
                             Directory.CreateDirectory(outputFolder);
                             try
                             {
-                                int counter = tempMessageList.Count, i = 0;
+                                int counter = ExportItemIndex.Count, i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -369,7 +370,7 @@ namespace TalteLio
                             mboxWriter = new StreamWriter(mboxPath);
                             try
                             {
-                                int counter = tempMessageList.Count; int i = 0;
+                                int counter = ExportItemIndex.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -437,7 +438,7 @@ namespace TalteLio
                             Directory.CreateDirectory(outputFolder);
                             try
                             {
-                                int counter = tempMessageList.Count; int i = 0;
+                                int counter = ExportItemIndex.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -485,7 +486,7 @@ namespace TalteLio
                             Directory.CreateDirectory(outputFolder);
                             try
                             {
-                                int counter = tempMessageList.Count; int i = 0;
+                                int counter = ExportItemIndex.Count; int i = 0;
                                 foreach (int index in ExportItemIndex)
                                 {
                                     if (StopExport == 1)
@@ -540,6 +541,7 @@ namespace TalteLio
                 }
                 catch (Exception ex)
                 {
+                    ReleaseStore();
                     btnConvert.Invoke(new MethodInvoker(delegate () { btnConvert.Enabled = true; MessageBox.Show(ex.Message, ProductInfo.pd_title); }));
                 }
             }
@@ -555,9 +557,11 @@ namespace TalteLio
         {
             try
             {
-                FileStream fileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-                fileStream.Write(_ByteArray, 0, _ByteArray.Length);
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+                {
+                    fileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                    fileStream.Close();
+                }
                 return true;
             }
             catch (Exception ex)

@@ -21,6 +21,7 @@ namespace TalteLio.Tests
                 Assert.Equal(store, root.Text);
                 Assert.Equal(new[] { "Inbox", "Contacts" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal("Projects", root.Nodes[0].Nodes[0].Text);
+                Assert.All(root.Nodes.Cast<TreeNode>().Append(root.Nodes[0].Nodes[0]), n => Assert.Equal(n.ImageIndex, n.SelectedImageIndex));
                 Assert.Equal(3, Get<List<clsFolderList>>(form, "folderList").Count);
             }
         }

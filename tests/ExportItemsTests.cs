@@ -21,7 +21,7 @@ namespace TalteLio.Tests
             Folder("Sent Items", "IPF.Note", Mail("Sent one")));
 
         /// <summary>Opens Export items from the main window on the listed items, chooses the format and the items, and converts.</summary>
-        static string Export(Form1 form, string formatRadio, string itemsRadio = null, string destination = null, List<string> shown = null)
+        static string Export(Form1 form, string formatRadio, string itemsRadio = null, string destination = null, List<string> shown = null, List<string> statuses = null)
         {
             destination = destination ?? NewFolder();
             bool convertAgain = false;
@@ -32,6 +32,7 @@ namespace TalteLio.Tests
                     Set(dialog, "folderPath", destination);
                     Get<RadioButton>(dialog, formatRadio).Checked = true;
                     if (itemsRadio != null) Get<RadioButton>(dialog, itemsRadio).Checked = true;
+                    Get<Label>(dialog, "lblStatus").TextChanged += (sender, e) => statuses?.Add(((Label)sender).Text);
                     dialog.LoadData(null, null);
                     convertAgain = Get<Button>(dialog, "btnConvert").Enabled;
                 });
@@ -168,7 +169,9 @@ namespace TalteLio.Tests
             {
                 var list = Select(form, "Inbox", 3);
                 list.Items[1].Selected = true;
-                Assert.Equal(new[] { "Mail 1.eml" }, Directory.GetFiles(Export(form, "rdEML", "rdExportSelected")).Select(Path.GetFileName));
+                var statuses = new List<string>();
+                Assert.Equal(new[] { "Mail 1.eml" }, Directory.GetFiles(Export(form, "rdEML", "rdExportSelected", statuses: statuses)).Select(Path.GetFileName));
+                Assert.StartsWith("Migrated 1/1 Items.", statuses.First());
                 list.Items[2].Checked = true;
                 Assert.Equal(new[] { "Mail 2.eml" }, Directory.GetFiles(Export(form, "rdEML", "rdExportMarked")).Select(Path.GetFileName));
                 Assert.Equal(3, Directory.GetFiles(Export(form, "rdEML", "rdExportAll")).Length);

@@ -15,15 +15,19 @@ namespace TalteLio.Tests
             using (var form = Open(Store(Folder("Inbox", "IPF.Note", Mail("Hello")))))
             {
                 Select(form, "Inbox", 1);
+                Form shown = null;
                 Action<Form, Button> cancel = (dialog, button) =>
                 {
+                    shown = dialog;
                     using (Answer(DialogResult.No)) button.PerformClick();
                     Assert.True(dialog.Visible);
                     using (Answer(DialogResult.Yes)) button.PerformClick();
                     Assert.False(dialog.Visible);
                 };
                 InDialog<RightExportItems>(() => Call(form, "OnExportItemsClick", null, null), dialog => cancel(dialog, Get<Button>(dialog, "btnCancel")));
+                Assert.True(shown.IsDisposed);
                 InDialog<ExportOSTtoPSTData>(() => Call(form, "OnExportOstClick", null, null), dialog => cancel(dialog, Get<Button>(dialog, "BTCancel")));
+                Assert.True(shown.IsDisposed);
                 using (var answers = Answer(DialogResult.No)) { form.Close(); Assert.Equal(new[] { "Do you really want to exit now?" }, answers); }
                 Assert.True(form.Visible);
                 using (Answer(DialogResult.Yes)) form.Close();
